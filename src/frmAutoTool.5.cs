@@ -357,35 +357,6 @@ namespace zalromex
             return true;
         }
 
-        /// <summary>
-        /// Quotes one argument so the Windows command-line parser reads it back unchanged.
-        /// Backslashes are doubled only when followed by a quote or the closing quote. Example:
-        /// a\"b becomes "a\\\"b", and c:\dir\ becomes "c:\dir\\".
-        /// </summary>
-        private static string quoteArgument(string value)
-        {
-            StringBuilder quoted = new StringBuilder("\"");
-            int backslashes = 0;
-            foreach (char ch in value)
-            {
-                if (ch == '\\')
-                {
-                    backslashes++;
-                    continue;
-                }
-                if (ch == '"')
-                    quoted.Append('\\', backslashes * 2 + 1);
-                else
-                    quoted.Append('\\', backslashes);
-                backslashes = 0;
-                quoted.Append(ch);
-            }
-            // Trailing backslashes are doubled so the closing quote is not escaped.
-            quoted.Append('\\', backslashes * 2);
-            quoted.Append('"');
-            return quoted.ToString();
-        }
-
         private void btnRun_SdkManager_Click(object sender, EventArgs e)
         {
             Process proc = new Process();

@@ -339,13 +339,6 @@ namespace zalromex
             return buildReport;
         }
 
-        private static string quoteArgument(string value)
-        {
-            // Wraps the value in double quotes and escapes inner quotes with a backslash. A null
-            // value becomes "".
-            return "\"" + (value ?? "").Replace("\"", "\\\"") + "\"";
-        }
-
         private string log(string logText, string appendText)
         {
             return logText + appendText + "\n";

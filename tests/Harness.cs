@@ -1,0 +1,182 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace zalromex.Tests
+{
+    /// <summary>
+    /// Lays out the program's folders beside the test runner (the program's PATH_ROOT) and reaches
+    /// frmAutoTool's private members.
+    /// </summary>
+    static class Harness
+    {
+        public static readonly string Root = Path.GetDirectoryName(Application.ExecutablePath);
+        public static readonly string Repo = FindRepo();
+        public static readonly string Jdk = Root;
+        public static readonly string Sdk = Root;
+
+        static string FindRepo()
+        {
+            string dir = Root;
+            while (!Directory.Exists(Path.Combine(dir, "stubs"))) dir = Path.GetDirectoryName(dir);
+            return dir;
+        }
+
+        public static string At(string relative)
+        {
+            return Path.Combine(Root, relative);
+        }
+
+        /// <summary>
+        /// An empty install: the shipped settings/build_templates stay, everything a user adds goes.
+        /// </summary>
+        public static void Reset()
+        {
+            foreach (string dir in new[] { "archive", "work", "fonts", "items", "license", "settings/companies", "settings/app_templates" })
+                if (Directory.Exists(At(dir))) Directory.Delete(At(dir), true);
+            foreach (string file in new[] { "settings/settings.txt", "settings/market_log.txt" })
+                File.Delete(At(file));
+            foreach (string dir in new[] { "archive", "work", "fonts", "items", "settings/companies", "settings/app_templates/saved" })
+                Directory.CreateDirectory(At(dir));
+        }
+
+        /// <summary>
+        /// A configured install with one item folder, so that the start opens no message box.
+        /// </summary>
+        public static void Configure()
+        {
+            Reset();
+            File.WriteAllText(At("settings/settings.txt"), "JDK_DIR=" + Jdk + "\r\nANDROID_SDK_DIR=" + Sdk + "\r\nWORKING_DIR=" + At("work") +
+                "\r\nDEFAULT_XML_TEMPLATE_NAME=\r\nDEFAULT_COMPANY=");
+            AddItem("stars", "star.png", 60, Color.Yellow);
+        }
+
+        /// <summary>
+        /// A company row as btnCreateCompany writes it; the keystore is named, not made.
+        /// </summary>
+        public static void AddCompany(string name, string pitch)
+        {
+            string pitchFile = @"settings\companies\" + name + "_1.txt";
+            File.WriteAllText(At("settings/companies/" + name + "_1.txt"), pitch);
+            File.AppendAllText(At("settings/companies/companies"), name + ";" + name + ";" + name + ";settings\\companies\\" + name + "_1.keystore;" + pitchFile + ";[BuildTemplate] FallingItems\r\n");
+        }
+
+        public static string AddPicture(string name, int width, int height, Color color)
+        {
+            string path = At("work/" + name);
+            using (Bitmap bitmap = new Bitmap(width, height))
+            {
+                using (Graphics g = Graphics.FromImage(bitmap)) g.Clear(color);
+                bitmap.Save(path, ImageFormat.Jpeg);
+            }
+            return path;
+        }
+
+        public static string AddItem(string folder, string name, int size, Color color)
+        {
+            Directory.CreateDirectory(At("items/" + folder));
+            string path = At("items/" + folder + "/" + name);
+            using (Bitmap bitmap = new Bitmap(size, size))
+            {
+                using (Graphics g = Graphics.FromImage(bitmap)) g.FillEllipse(new SolidBrush(color), 0, 0, size - 1, size - 1);
+                bitmap.Save(path, ImageFormat.Png);
+            }
+            return path;
+        }
+
+        public static void AddFont(string name)
+        {
+            File.Copy("/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf", At("fonts/" + name + ".ttf"), true);
+        }
+
+        /// <summary>
+        /// Starts the program as Main does, answering the message boxes the start opens.
+        /// </summary>
+        public static frmAutoTool Start(List<string> messages = null)
+        {
+            frmAutoTool form = null;
+            List<string> shown = Dialogs.Answer(() => { form = new frmAutoTool(); form.Show(); });
+            if (messages != null) messages.AddRange(shown);
+            return form;
+        }
+
+        public static T Get<T>(object target, string name)
+        {
+            return (T)Field(target, name).GetValue(target);
+        }
+
+        public static void Set(object target, string name, object value)
+        {
+            Field(target, name).SetValue(target, value);
+        }
+
+        static FieldInfo Field(object target, string name)
+        {
+            return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+        }
+
+        public static object Call(object target, string name, params object[] args)
+        {
+            Type type = target as Type ?? target.GetType();
+            foreach (MethodInfo method in type.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public))
+                if (method.Name == name && method.GetParameters().Length == args.Length)
+                {
+                    try { return method.Invoke(target is Type ? null : target, args); }
+                    catch (TargetInvocationException e) { throw e.InnerException; }
+                }
+            throw new MissingMethodException(type.Name, name);
+        }
+
+        /// <summary>
+        /// Calls a handler as the control's event would.
+        /// </summary>
+        public static void Click(object form, string handler)
+        {
+            Call(form, handler, form, EventArgs.Empty);
+        }
+    }
+
+    /// <summary>
+    /// Answers the modal windows that a call opens: each message box is recorded as
+    /// "caption: text" and closed with OK unless answer says otherwise; other windows go to
+    /// answer, which fills them and returns the button to press.
+    /// </summary>
+    static class Dialogs
+    {
+        public static List<string> Answer(Action action, Func<Form, DialogResult> answer = null)
+        {
+            List<string> shown = new List<string>();
+            HashSet<Form> seen = new HashSet<Form>();
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form open in new List<Form>(OpenModalForms()))
+                {
+                    if (!seen.Add(open)) continue;
+                    FieldInfo text = open.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    if (text != null) shown.Add(open.Text + ": " + text.GetValue(open));
+                    else shown.Add(open.GetType().Name);
+                    DialogResult result = answer != null ? answer(open) : DialogResult.OK;
+                    open.DialogResult = result == DialogResult.None ? DialogResult.OK : result;
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return shown;
+        }
+
+        static IEnumerable<Form> OpenModalForms()
+        {
+            foreach (Form open in Application.OpenForms)
+                if (open.Modal) yield return open;
+        }
+    }
+}
