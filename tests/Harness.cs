@@ -18,8 +18,8 @@ namespace zalromex.Tests
     {
         public static readonly string Root = Path.GetDirectoryName(Application.ExecutablePath);
         public static readonly string Repo = FindRepo();
-        public static readonly string Jdk = Root;
-        public static readonly string Sdk = Root;
+        public static readonly string Jdk = Path.Combine(Repo, "stubs", "jdk");
+        public static readonly string Sdk = Path.Combine(Repo, "stubs", "android-sdk");
 
         static string FindRepo()
         {
@@ -95,6 +95,11 @@ namespace zalromex.Tests
             File.Copy("/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf", At("fonts/" + name + ".ttf"), true);
         }
 
+        public static void Chmod(string file)
+        {
+            System.Diagnostics.Process.Start("chmod", "+x " + file).WaitForExit();
+        }
+
         /// <summary>
         /// Starts the program as Main does, answering the message boxes the start opens.
         /// </summary>
@@ -143,9 +148,9 @@ namespace zalromex.Tests
     }
 
     /// <summary>
-    /// Answers the modal windows that a call opens: each message box is recorded as
-    /// "caption: text" and closed with OK unless answer says otherwise; other windows go to
-    /// answer, which fills them and returns the button to press.
+    /// Answers the modal windows that a call opens: each is recorded ("caption: text" for a
+    /// message box, else its type) and closed with OK, or with what answer returns after filling
+    /// it in.
     /// </summary>
     static class Dialogs
     {
@@ -164,7 +169,9 @@ namespace zalromex.Tests
                     if (text != null) shown.Add(open.Text + ": " + text.GetValue(open));
                     else shown.Add(open.GetType().Name);
                     DialogResult result = answer != null ? answer(open) : DialogResult.OK;
-                    open.DialogResult = result == DialogResult.None ? DialogResult.OK : result;
+                    // A file dialog takes its choice only through its own accept button.
+                    if (result == DialogResult.OK && open.AcceptButton != null) open.AcceptButton.PerformClick();
+                    else open.DialogResult = result;
                 }
             };
             timer.Start();
