@@ -40,6 +40,7 @@ namespace zalromex
             this.lblPrompt.Name = "lblPrompt";
             this.lblPrompt.Size = new System.Drawing.Size(310, 30);
             this.lblPrompt.TabIndex = 0;
+            this.lblPrompt.Text = "Name:";
             // 
             // txtInput
             // 
@@ -84,8 +85,8 @@ namespace zalromex
             this.MinimizeBox = false;
             this.Name = "InputBox";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "InputBox";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "Input";
             this.ResumeLayout(false);
             this.PerformLayout();
 

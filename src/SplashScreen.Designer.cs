@@ -170,7 +170,7 @@ namespace zalromex.upload
             this.MinimizeBox = false;
             this.Name = "SplashScreen";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Build";
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -121,13 +121,13 @@ namespace zalromex
             foreach (PictureBox item in container.Controls)
             {
                 string name = item.Name;
-                int lastSlash = name.LastIndexOf("\\");
+                int lastSlash = name.LastIndexOfAny(new char[] { '\\', Path.DirectorySeparatorChar });
                 string filename = name.Substring(lastSlash + 1);
                 string directory = name.Substring(0, lastSlash);
                 // Keeps the last folder name plus file name, e.g. "...\\items\\stars\\a.png"
                 // becomes "stars\\a.png", which matches the PATH_ITEMS + "\\" + item lookup on
                 // load.
-                filenames += "," + name.Substring(directory.LastIndexOf("\\") + 1);
+                filenames += "," + name.Substring(directory.LastIndexOfAny(new char[] { '\\', Path.DirectorySeparatorChar }) + 1);
             }
             // Drops the leading comma; an empty panel gives an empty string.
             if (filenames.Length == 0) { return ""; }
@@ -486,7 +486,7 @@ namespace zalromex
                     float WIDTH_HEIGHT_RATIO = 0.5833333f;
                     // The source image is not disposed, so the file stays locked for the life of
                     // img1.
-                    Image img1 = Image.FromFile(filename);
+                    Image img1 = Image.FromFile(filename.Replace('\\', Path.DirectorySeparatorChar));
                     Bitmap img;
                     //if the scaled image reaches the picture box size we scale it down to fit, otherwise,
                     //if it is above the minimum size scale it by the ratio

@@ -227,12 +227,12 @@ namespace zalromex {
                             // points. Images are loaded from the path stored in each control's
                             // Name.
                             iF = i % panelFalling.Controls.Count;
-                            if (File.Exists(panelFalling.Controls[iF].Name)) fp = Image.FromFile(panelFalling.Controls[iF].Name);
+                            if (File.Exists(panelFalling.Controls[iF].Name)) fp = Image.FromFile(panelFalling.Controls[iF].Name.Replace('\\', Path.DirectorySeparatorChar));
                         }
                         pp = null;
                         if (panelPopping.Controls.Count > 0) {
                             iP = i % panelPopping.Controls.Count;
-                            if (File.Exists(panelPopping.Controls[iP].Name)) pp = Image.FromFile(panelPopping.Controls[iP].Name);
+                            if (File.Exists(panelPopping.Controls[iP].Name)) pp = Image.FromFile(panelPopping.Controls[iP].Name.Replace('\\', Path.DirectorySeparatorChar));
                         }
 
                         fp_text = "";

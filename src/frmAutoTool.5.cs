@@ -93,7 +93,7 @@ namespace zalromex
                 
                 // The display name is the file name without its folder and last extension. The
                 // full path is kept as the value and is later passed to loadXmlTemplate.
-                cmbXmlTemplates.Items.Add(new Item(sub(file, @"\", "."), file));
+                cmbXmlTemplates.Items.Add(new Item(sub(file, Path.DirectorySeparatorChar.ToString(), "."), file));
             }
 
             // Selecting the default template raises SelectedIndexChanged, which loads that

@@ -875,7 +875,7 @@ namespace zalromex
             // panelPopping
             // 
             this.panelPopping.AutoScroll = true;
-            this.panelPopping.BackColor = System.Drawing.Color.WhiteSmoke;
+            this.panelPopping.BackColor = System.Drawing.Color.DarkGray;
             this.panelPopping.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.panelPopping.Location = new System.Drawing.Point(6, 468);
             this.panelPopping.Name = "panelPopping";

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -20,6 +21,37 @@ namespace zalromex.Tests
         public static readonly string Repo = FindRepo();
         public static readonly string Jdk = Path.Combine(Repo, "stubs", "jdk");
         public static readonly string Sdk = Path.Combine(Repo, "stubs", "android-sdk");
+
+        /// <summary>
+        /// A modal window that no Dialogs.Answer call answers would stop the run: after a few
+        /// seconds it is closed, and named on the console.
+        /// </summary>
+        static Harness()
+        {
+            System.Threading.Thread watcher = new System.Threading.Thread(() =>
+            {
+                Dictionary<Form, DateTime> seen = new Dictionary<Form, DateTime>();
+                while (true)
+                {
+                    System.Threading.Thread.Sleep(500);
+                    Form[] open;
+                    try { open = Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray(); }
+                    catch (InvalidOperationException) { continue; }
+                    foreach (Form form in open)
+                    {
+                        if (!seen.ContainsKey(form)) seen[form] = DateTime.Now;
+                        else if (DateTime.Now - seen[form] > TimeSpan.FromSeconds(5))
+                        {
+                            Console.WriteLine("Unanswered window closed: " + form.Text);
+                            form.BeginInvoke((Action)(() => form.DialogResult = DialogResult.Cancel));
+                            seen[form] = DateTime.MaxValue - TimeSpan.FromDays(1);
+                        }
+                    }
+                }
+            });
+            watcher.IsBackground = true;
+            watcher.Start();
+        }
 
         static string FindRepo()
         {
@@ -76,6 +108,25 @@ namespace zalromex.Tests
                 bitmap.Save(path, ImageFormat.Jpeg);
             }
             return path;
+        }
+
+        /// <summary>
+        /// A project's settings line as saveSettings writes it, and the template it names, filled
+        /// in as buildXmlTemplate fills the blank one.
+        /// </summary>
+        public static void AddSettings(string picture, string line)
+        {
+            string name = picture.Substring(0, picture.LastIndexOf('.'));
+            File.WriteAllText(At("work/" + name + "_settings.txt"), line);
+            string template = File.ReadAllText(At("settings/build_templates/blank_app_settings_template.xml"));
+            foreach (string[] value in new[] { new[] { "disableInteraction", "false" }, new[] { "direction", "up" }, new[] { "pop_style", "image" },
+                new[] { "num_of_items", "12" }, new[] { "show_streak_every", "4" }, new[] { "pop_text", "<item>Pop</item>" },
+                new[] { "font_name_streak", "Dejavu" }, new[] { "font_size_streak", "90" }, new[] { "font_color_streak", "#FF102030" },
+                new[] { "font_name_streakPop", "Dejavu" }, new[] { "font_size_streakPop", "80" }, new[] { "font_color_streakPop", "#FF405060" },
+                new[] { "font_name_pop", "Dejavu" }, new[] { "font_size_pop", "70" }, new[] { "font_color_pop", "#FF708090" },
+                new[] { "slow", "<item>1</item>" }, new[] { "standard", "<item>2</item>" }, new[] { "fast", "<item>3</item>" } })
+                template = template.Replace("\"" + value[0] + "\"></", "\"" + value[0] + "\">" + value[1] + "</");
+            File.WriteAllText(At("work/" + name + "_template.xml"), template);
         }
 
         public static string AddItem(string folder, string name, int size, Color color)
@@ -136,6 +187,26 @@ namespace zalromex.Tests
                     catch (TargetInvocationException e) { throw e.InnerException; }
                 }
             throw new MissingMethodException(type.Name, name);
+        }
+
+        /// <summary>
+        /// Chooses a project in the tree, as a click on its node does.
+        /// </summary>
+        public static TreeNode Select(frmAutoTool form, string picture)
+        {
+            TreeView tree = Get<TreeView>(form, "tree");
+            foreach (TreeNode node in tree.Nodes[0].Nodes)
+                if (Path.GetFileName(node.Name) == picture)
+                {
+                    tree.SelectedNode = node;
+                    return node;
+                }
+            throw new ArgumentException(picture);
+        }
+
+        public static MouseEventArgs Mouse(MouseButtons button, double x, double y)
+        {
+            return new MouseEventArgs(button, 1, (int)x, (int)y, 0);
         }
 
         /// <summary>
