@@ -199,7 +199,7 @@ namespace zalromex
         private void prepImages(string[] settings, string packagePath, string settingsFullFilename)
         {
             string packageName = settings[0];
-            Image img = Image.FromFile(combine(this.mWorking_Dir.FullName, settings[1]));
+            Image img = Image.FromFile(localPath(combine(this.mWorking_Dir.FullName, settings[1])));
             Image img2;
             Image img3;
             Image img4;
@@ -245,13 +245,13 @@ namespace zalromex
             string directory = combine(packagePath, "images");
             Directory.CreateDirectory(directory);
 
-            img4.Save(combine(directory, "wallpaper_hdpi.jpg"), ImageFormat.Jpeg);
-            img5.Save(combine(directory, "wallpaper_mdpi.jpg"), ImageFormat.Jpeg);
+            img4.Save(localPath(combine(directory, "wallpaper_hdpi.jpg")), ImageFormat.Jpeg);
+            img5.Save(localPath(combine(directory, "wallpaper_mdpi.jpg")), ImageFormat.Jpeg);
             // The preview is written through the JPEG encoder with a 24-bit colour depth
             // parameter; the other saves use default encoder settings.
-            img7.Save(combine(packagePath, "512.jpg"), GetImageEncoder(ImageFormat.Jpeg), parameters);
-            img8.Save(combine(directory, "icon_hdpi.png"), ImageFormat.Png);
-            img9.Save(combine(directory, "icon_mdpi.png"), ImageFormat.Png);
+            img7.Save(localPath(combine(packagePath, "512.jpg")), GetImageEncoder(ImageFormat.Jpeg), parameters);
+            img8.Save(localPath(combine(directory, "icon_hdpi.png")), ImageFormat.Png);
+            img9.Save(localPath(combine(directory, "icon_mdpi.png")), ImageFormat.Png);
             
             // The source picture and its settings file are archived next to the generated images.
             File.Copy(combine(this.mWorking_Dir.FullName, settings[1]), combine(directory, settings[1]), overwrite: true);
@@ -355,7 +355,7 @@ namespace zalromex
                     // 2/3 scales the hdpi item down for mdpi, matching the 160/240 Android density
                     // ratio.
                     Image scaled = scaleImage(combine(PATH_ITEMS, url), 0.6666667f);
-                    scaled.Save(combine(appSourceRes + "drawable-normal-mdpi", oname + ".png"), ImageFormat.Png);
+                    scaled.Save(localPath(combine(appSourceRes + "drawable-normal-mdpi", oname + ".png")), ImageFormat.Png);
                 }
             }
 
@@ -371,7 +371,7 @@ namespace zalromex
                     FileInfo fi1 = new FileInfo(combine(PATH_ITEMS, url));
                     fi1.CopyTo(combine(appSourceRes + "drawable", oname + ".png"), overwrite: true);
                     Image scaled = scaleImage(combine(PATH_ITEMS, url), 0.6666667f);
-                    scaled.Save(combine(appSourceRes + "drawable-normal-mdpi", oname + ".png"), ImageFormat.Png);
+                    scaled.Save(localPath(combine(appSourceRes + "drawable-normal-mdpi", oname + ".png")), ImageFormat.Png);
                 }
             }
 
@@ -796,7 +796,7 @@ namespace zalromex
         {
             // Returns null for a missing file or a non-positive scale.
             if (!File.Exists(filename) || scale<=0) return null;
-            return scaleImage(Image.FromFile(filename), scale);
+            return scaleImage(Image.FromFile(localPath(filename)), scale);
         }
 
         private static Image scaleImage(Image imgToResize, float scale)

@@ -486,7 +486,7 @@ namespace zalromex
                     float WIDTH_HEIGHT_RATIO = 0.5833333f;
                     // The source image is not disposed, so the file stays locked for the life of
                     // img1.
-                    Image img1 = Image.FromFile(filename.Replace('\\', Path.DirectorySeparatorChar));
+                    Image img1 = Image.FromFile(localPath(filename));
                     Bitmap img;
                     //if the scaled image reaches the picture box size we scale it down to fit, otherwise,
                     //if it is above the minimum size scale it by the ratio
@@ -695,6 +695,12 @@ namespace zalromex
             if (p1.LastIndexOf("\\") == p1.Length - 1) { p1 = p1.Substring(0, p1.Length-1); }
             if (p2.IndexOf("\\") == 0) { p2 = p2.Substring(1); }
             return p1 + "\\" + p2;
+        }
+
+        private static string localPath(string path)
+        {
+            // The paths are built with '\'; GDI+ under Mono opens and writes only the system's form.
+            return path.Replace('\\', Path.DirectorySeparatorChar);
         }
 
         public static void ReplaceInFile(string filePath, string searchText, string replaceText)

@@ -227,12 +227,12 @@ namespace zalromex {
                             // points. Images are loaded from the path stored in each control's
                             // Name.
                             iF = i % panelFalling.Controls.Count;
-                            if (File.Exists(panelFalling.Controls[iF].Name)) fp = Image.FromFile(panelFalling.Controls[iF].Name.Replace('\\', Path.DirectorySeparatorChar));
+                            if (File.Exists(panelFalling.Controls[iF].Name)) fp = Image.FromFile(localPath(panelFalling.Controls[iF].Name));
                         }
                         pp = null;
                         if (panelPopping.Controls.Count > 0) {
                             iP = i % panelPopping.Controls.Count;
-                            if (File.Exists(panelPopping.Controls[iP].Name)) pp = Image.FromFile(panelPopping.Controls[iP].Name.Replace('\\', Path.DirectorySeparatorChar));
+                            if (File.Exists(panelPopping.Controls[iP].Name)) pp = Image.FromFile(localPath(panelPopping.Controls[iP].Name));
                         }
 
                         fp_text = "";

@@ -52,7 +52,7 @@ namespace zalromex
             p.StartInfo.CreateNoWindow = true;
             p.StartInfo.UseShellExecute = false;
             p.StartInfo.RedirectStandardError = true;
-            p.StartInfo.FileName = "\"" + combine(androidSDK, @"platform-tools\adb.exe") + "\"";
+            p.StartInfo.FileName = combine(androidSDK, @"platform-tools\adb.exe");
             p.StartInfo.Arguments = "install -r \"" + appPath + "\"";
             string error = "";
 
@@ -296,10 +296,10 @@ namespace zalromex
             //Sign - Signs your app with key
             string signedAndroidPackageFilePath = combine(packagePath, appName + "unaligned.apk");
             string keystorePath = "";
-            // A key name whose second and third characters are ":\" is taken as an absolute drive
-            // path, and anything else is resolved against the application folder. The name must be
-            // at least three characters long, or Substring throws.
-            if (mBuild_Keyname.Substring(1, 2).Equals(@":\"))
+            // A key name whose second and third characters are ":\", or that starts with '/', is taken
+            // as an absolute path, and anything else is resolved against the application folder. The
+            // name must be at least three characters long, or Substring throws.
+            if (mBuild_Keyname.Substring(1, 2).Equals(@":\") || mBuild_Keyname.StartsWith("/"))
                 keystorePath = mBuild_Keyname;
             else
                 keystorePath = combine(Application.StartupPath, mBuild_Keyname);
@@ -621,7 +621,7 @@ namespace zalromex
             int extPosn = fullFilename.IndexOf('.');
             if (extPosn == -1)
                 return "";
-            int start = fullFilename.LastIndexOf(@"\");
+            int start = fullFilename.LastIndexOfAny(new char[] { '\\', Path.DirectorySeparatorChar });
             if (start == -1)
                 start = 0;
             return fullFilename.Substring(start + 1);

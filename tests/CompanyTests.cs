@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -45,12 +44,7 @@ namespace zalromex.Tests
             Assert.Equal(new[] { "Zed Walls", "ZedWalls", "ZedWalls" }, row.Take(3));
             Assert.Equal("[BuildTemplate] FallingItems", row[5]);
             Assert.Equal("Get %APPNAME% now", File.ReadAllText(Harness.At(row[4].Replace('\\', '/'))));
-            Process keytool = Process.Start(new ProcessStartInfo("keytool", "-list -keystore " + Harness.At(row[3].Replace('\\', '/')) + " -storepass secret123")
-                { UseShellExecute = false, RedirectStandardOutput = true });
-            string listing = keytool.StandardOutput.ReadToEnd();
-            keytool.WaitForExit();
-            Assert.Equal(0, keytool.ExitCode);
-            Assert.Contains("walls", listing);
+            Assert.Contains("walls, ", Harness.Run("keytool", "-list -keystore " + Harness.At(row[3].Replace('\\', '/')) + " -storepass secret123"));
             Assert.Equal(new object[] { "Acme", "Zed Walls" }, Harness.Get<ListBox>(form, "lstCompanies").Items.Cast<object>());
             Assert.Equal(new[] { "Acme", "Zed Walls" }, Harness.Get<ComboBox>(form, "cmbTemplates").Items.Cast<Item>().Select(i => i.Name));
             form.Close();

@@ -76,6 +76,9 @@ namespace zalromex.Tests
                 File.Delete(At(file));
             foreach (string dir in new[] { "archive", "work", "fonts", "items", "settings/companies", "settings/app_templates/saved" })
                 Directory.CreateDirectory(At(dir));
+            // The build lays out the template's empty folders beside the program only.
+            foreach (string dir in new[] { "res/drawable", "res/drawable-nodpi", "res/drawable-normal-mdpi", "res/drawable-normal-hdpi", "res/values", "assets/fonts", "bin", "gen" })
+                Directory.CreateDirectory(At("settings/build_templates/[BuildTemplate] FallingItems/" + dir));
         }
 
         /// <summary>
@@ -97,6 +100,31 @@ namespace zalromex.Tests
             string pitchFile = @"settings\companies\" + name + "_1.txt";
             File.WriteAllText(At("settings/companies/" + name + "_1.txt"), pitch);
             File.AppendAllText(At("settings/companies/companies"), name + ";" + name + ";" + name + ";settings\\companies\\" + name + "_1.keystore;" + pitchFile + ";[BuildTemplate] FallingItems\r\n");
+        }
+
+        /// <summary>
+        /// A company whose keystore holds the key "walls" with the password "secret123".
+        /// </summary>
+        public static void AddCompanyWithKey(string name)
+        {
+            AddCompany(name, "Buy %APPNAME%");
+            Run("keytool", "-genkeypair -keyalg RSA -alias walls -dname CN=" + name + " -storepass secret123 -keypass secret123 -validity 100 -keystore " + At("settings/companies/" + name + "_1.keystore"));
+        }
+
+        /// <summary>
+        /// Runs a program to its end and gives its standard output and error.
+        /// </summary>
+        public static string Run(string program, string arguments)
+        {
+            System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo(program, arguments);
+            start.UseShellExecute = false;
+            start.RedirectStandardOutput = true;
+            start.RedirectStandardError = true;
+            System.Diagnostics.Process process = System.Diagnostics.Process.Start(start);
+            string error = process.StandardError.ReadToEndAsync().Result;
+            string output = process.StandardOutput.ReadToEnd();
+            process.WaitForExit();
+            return output + error;
         }
 
         public static string AddPicture(string name, int width, int height, Color color)
@@ -146,16 +174,13 @@ namespace zalromex.Tests
             File.Copy("/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf", At("fonts/" + name + ".ttf"), true);
         }
 
-        public static void Chmod(string file)
-        {
-            System.Diagnostics.Process.Start("chmod", "+x " + file).WaitForExit();
-        }
-
         /// <summary>
         /// Starts the program as Main does, answering the message boxes the start opens.
         /// </summary>
         public static frmAutoTool Start(List<string> messages = null)
         {
+            // As under Application.Run, so that a worker's completion comes back to this thread.
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             frmAutoTool form = null;
             List<string> shown = Dialogs.Answer(() => { form = new frmAutoTool(); form.Show(); });
             if (messages != null) messages.AddRange(shown);

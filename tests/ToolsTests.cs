@@ -19,7 +19,7 @@ namespace zalromex.Tests
             Directory.CreateDirectory(recorder);
             File.Delete(log);
             File.WriteAllText(Path.Combine(recorder, "explorer.exe"), "#!/bin/sh\nprintf '%s\\n' \"$1\" >> '" + log + "'\n");
-            Harness.Chmod(Path.Combine(recorder, "explorer.exe"));
+            Harness.Run("chmod", "+x " + Path.Combine(recorder, "explorer.exe"));
             string path = Environment.GetEnvironmentVariable("PATH");
             Environment.SetEnvironmentVariable("PATH", recorder + ":" + path);
             try
