@@ -138,6 +138,7 @@ namespace zalromex.Tests
             frmAutoTool form = StartWithProject();
             string emulator = Harness.At("emulator");
             if (Directory.Exists(emulator)) Directory.Delete(emulator, true);
+            string tmp = Environment.GetEnvironmentVariable("TMPDIR");
             Environment.SetEnvironmentVariable("TMPDIR", emulator);
             TreeView tree = Harness.Get<TreeView>(form, "tree");
             ContextMenuStrip menu = Harness.Get<ContextMenuStrip>(form, "menuInstall");
@@ -162,6 +163,7 @@ namespace zalromex.Tests
             Assert.Single(shown);
             Assert.StartsWith("Installation error: Error trying to install your application to an Android Virtual Device.", shown[0]);
             Assert.Contains("Failure [INSTALL_PARSE_FAILED_NOT_APK]", shown[0]);
+            Environment.SetEnvironmentVariable("TMPDIR", tmp);
             form.Close();
         }
 
