@@ -26,17 +26,11 @@ namespace zalromex.Tests
         }
 
         /// <summary>
-        /// Runs a build from a button or menu, answering the password prompt, until the worker has
-        /// reported back.
+        /// Runs a build from a button or menu, answering the password prompt.
         /// </summary>
         static List<string> Build(frmAutoTool form, string handler, string password = "secret123", DialogResult prompt = DialogResult.OK)
         {
-            BackgroundWorker worker = Harness.Get<BackgroundWorker>(form, "workerBuildApp");
-            return Dialogs.Answer(() =>
-            {
-                Harness.Click(form, handler);
-                while (worker.IsBusy) { Application.DoEvents(); Thread.Sleep(20); }
-            }, open =>
+            return RunWorker(form, "workerBuildApp", handler, open =>
             {
                 SplashScreen splash = open as SplashScreen;
                 if (splash == null) return DialogResult.OK;
@@ -169,12 +163,20 @@ namespace zalromex.Tests
 
         static List<string> Install(frmAutoTool form, string handler)
         {
-            BackgroundWorker worker = Harness.Get<BackgroundWorker>(form, "workerInstallApp");
+            return RunWorker(form, "workerInstallApp", handler, null);
+        }
+
+        /// <summary>
+        /// Clicks a handler that starts a worker and waits until the worker has reported back.
+        /// </summary>
+        static List<string> RunWorker(frmAutoTool form, string workerName, string handler, Func<Form, DialogResult> answer)
+        {
+            BackgroundWorker worker = Harness.Get<BackgroundWorker>(form, workerName);
             return Dialogs.Answer(() =>
             {
                 Harness.Click(form, handler);
                 while (worker.IsBusy) { Application.DoEvents(); Thread.Sleep(20); }
-            });
+            }, answer);
         }
     }
 }

@@ -71,9 +71,7 @@ namespace zalromex.Tests
 
             // A crop under 640x480 picture pixels is refused and clears the stored one.
             Rectangle2 red = Harness.Get<Rectangle2>(form, "m_redSelectionRectangle");
-            Harness.Call(form, "picBox_MouseDown", form, Harness.Mouse(MouseButtons.Left, red.Right - 3, red.Bottom - 3));
-            Harness.Call(form, "picBox_MouseMove", form, Harness.Mouse(MouseButtons.Left, 300, 200));
-            Harness.Call(form, "picBox_MouseUp", form, Harness.Mouse(MouseButtons.Left, 300, 200));
+            Drag(form, MouseButtons.Left, red.Right - 3, red.Bottom - 3, 300, 200);
             Assert.Equal(300, red.Width);
             Assert.Equal(225, red.Height);
             List<string> shown = Dialogs.Answer(() => Harness.Click(form, "btnSaveHD_Click"));
@@ -82,6 +80,16 @@ namespace zalromex.Tests
             Assert.Null(selection.SelectionRectangleMdpi);
             Assert.NotNull(selection.SelectionRectangleHdpi);
             form.Close();
+        }
+
+        /// <summary>
+        /// Presses a mouse button on the preview, moves and lets go, as a drag does.
+        /// </summary>
+        static void Drag(frmAutoTool form, MouseButtons button, double fromX, double fromY, double toX, double toY)
+        {
+            Harness.Call(form, "picBox_MouseDown", form, Harness.Mouse(button, fromX, fromY));
+            Harness.Call(form, "picBox_MouseMove", form, Harness.Mouse(button, toX, toY));
+            Harness.Call(form, "picBox_MouseUp", form, Harness.Mouse(button, toX, toY));
         }
 
         [Fact]
@@ -95,14 +103,10 @@ namespace zalromex.Tests
             Rectangle2 red = Harness.Get<Rectangle2>(form, "m_redSelectionRectangle");
             double top = red.Y;
 
-            Harness.Call(form, "picBox_MouseDown", form, Harness.Mouse(MouseButtons.Left, 100, 100));
-            Harness.Call(form, "picBox_MouseMove", form, Harness.Mouse(MouseButtons.Left, 100, 150));
-            Harness.Call(form, "picBox_MouseUp", form, Harness.Mouse(MouseButtons.Left, 100, 150));
+            Drag(form, MouseButtons.Left, 100, 100, 100, 150);
             Assert.Equal(top, red.Y);
 
-            Harness.Call(form, "picBox_MouseDown", form, Harness.Mouse(MouseButtons.Right, 100, 100));
-            Harness.Call(form, "picBox_MouseMove", form, Harness.Mouse(MouseButtons.Right, 100, 90));
-            Harness.Call(form, "picBox_MouseUp", form, Harness.Mouse(MouseButtons.Right, 100, 90));
+            Drag(form, MouseButtons.Right, 100, 100, 100, 90);
             Assert.Equal((int)top - 10, (int)red.Y);
             form.Close();
         }
