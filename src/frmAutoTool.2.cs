@@ -12,6 +12,7 @@ using System.Drawing.Text;
 using System.Drawing.Drawing2D;
 using mshtml;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Xml.XPath;
 
 namespace zalromex
@@ -55,6 +56,7 @@ namespace zalromex
 			catch (Exception)
 			{
 				MessageBox.Show("Coulnd not create application archive path.", "Build Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				throw;
 			}
 			return path;
 		}
@@ -137,9 +139,9 @@ namespace zalromex
                     this.copyImages(text, text3, array);
                     this.pb.Value += 1;
                     this.log("       -> Packaging ");
-                    this.build(text, text2, text3, arrayList);
+                    bool built = this.build(text, text2, text3, arrayList);
                     this.log("");
-                    this.log("Completed: " + text);
+                    this.log((built ? "Completed: " : "Failed: ") + text);
                     this.log("==========");
                     buildCount++;
                 }
@@ -278,6 +280,7 @@ namespace zalromex
             Brush brush1 = new SolidBrush(Color.FromArgb(128, 0, 0, 0));
             Brush brush2 = new SolidBrush(Color.FromArgb(128, 35, 134, 234));
             Brush brushToUse = brush1;
+            Font font = new Font("Tahoma", 20);
             for (var j = 0; j < cols; j++)
             {
                 
@@ -286,9 +289,13 @@ namespace zalromex
                     // Alternates colour by cell index: odd-numbered cells (1, 3, 5...) use the
                     // blue brush and even-numbered cells the black one.
                     brushToUse = (j*rows + i + 1)%2 == 0 ? brush1 : brush2;
-                    g1.DrawString("Live Wallpaper Creator", new Font("Tahoma", 20), brushToUse, new RectangleF(horizontalOffset + i*watermarkWidth, verticalOffset + j*watermarkHeight, image.Width, height));
+                    g1.DrawString("Live Wallpaper Creator", font, brushToUse, new RectangleF(horizontalOffset + i*watermarkWidth, verticalOffset + j*watermarkHeight, image.Width, height));
                 }
             }
+            font.Dispose();
+            brush1.Dispose();
+            brush2.Dispose();
+            g1.Dispose();
             return image;
         }
 
@@ -403,207 +410,229 @@ namespace zalromex
 		/// order cannot change: aapt generates R.java, javac compiles, dx converts, apkbuilder
 		/// packages, jarsigner signs, zipalign aligns.
 		/// </summary>
-		private void build(string appName, string packageName, string packagePath, System.Collections.ArrayList jFiles)
+		private bool build(string appName, string packageName, string packagePath, System.Collections.ArrayList jFiles)
 		{
 			// Debug mode logs each full command line before it runs.
 			bool @checked = this.chkDebug.Checked;
-			var pro = new Process();
-            pro.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-            string arguments;
-            string appSourcePath = combine(packagePath, "source");
-            pro.StartInfo.UseShellExecute = false;
-			pro.StartInfo.RedirectStandardOutput = true;
-			pro.StartInfo.RedirectStandardError = true;
-			pro.StartInfo.CreateNoWindow = true;
+			using (var pro = new Process())
+			{
+                pro.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
+                string arguments;
+                string appSourcePath = combine(packagePath, "source");
+                pro.StartInfo.UseShellExecute = false;
+				pro.StartInfo.RedirectStandardOutput = true;
+				pro.StartInfo.RedirectStandardError = true;
+				pro.StartInfo.CreateNoWindow = true;
 
-			this.log("              -> Generating resource files");
-			pro.StartInfo.FileName = combine(this.mAndroid_SDK_Dir.FullName, "platform-tools\\aapt.exe");
-			// -m -J writes R.java under gen, which javac needs in the next step.
-			arguments = string.Concat(new string[] {
-													   "package -f -M \"", 
-                                                       appSourcePath, 
-                                                       "\\AndroidManifest.xml\" -F \"", 
-                                                       appSourcePath, 
-                                                       "\\bin\\resources.ap_\" -I \"", 
-													   this.mAndroid_SDK_Dir.FullName, "\\platforms\\android-7\\android.jar\" -S \"", 
-                                                       appSourcePath, 
-                                                       "\\res\" -A \"", 
-                                                       appSourcePath, 
-                                                       "\\assets\" -m -J \"", 
-                                                       appSourcePath, 
-                                                       "\\gen\""
-			                                       });
-			if (@checked)
-			{
-				this.log(string.Concat(new string[] {
-                    "\n",
-                    pro.StartInfo.FileName,
-                    " ", 
-                    arguments,
-                    "\n"
-                }));
+				this.log("              -> Generating resource files");
+				pro.StartInfo.FileName = combine(this.mAndroid_SDK_Dir.FullName, "platform-tools\\aapt.exe");
+				// -m -J writes R.java under gen, which javac needs in the next step.
+				arguments = string.Concat(new string[] {
+														   "package -f -M \"", 
+                                                           appSourcePath, 
+                                                           "\\AndroidManifest.xml\" -F \"", 
+                                                           appSourcePath, 
+                                                           "\\bin\\resources.ap_\" -I \"", 
+														   this.mAndroid_SDK_Dir.FullName, "\\platforms\\android-7\\android.jar\" -S \"", 
+                                                           appSourcePath, 
+                                                           "\\res\" -A \"", 
+                                                           appSourcePath, 
+                                                           "\\assets\" -m -J \"", 
+                                                           appSourcePath, 
+                                                           "\\gen\""
+				                                       });
+				if (@checked)
+				{
+					this.log(string.Concat(new string[] {
+                        "\n",
+                        pro.StartInfo.FileName,
+                        " ", 
+                        arguments,
+                        "\n"
+                    }));
+				}
+				pro.StartInfo.Arguments = arguments;
+				pro.Start();
+				StreamReader streamReader = pro.StandardError;
+				// Each tool is waited for before the next starts, since each reads the files the
+				// previous one wrote. Both streams are read to their end first, so a tool that writes
+				// more than a pipe holds cannot block, and a tool that fails stops the build.
+				Task<string> errors = streamReader.ReadToEndAsync();
+				pro.StandardOutput.ReadToEnd();
+				pro.WaitForExit();
+				if (pro.ExitCode != 0) { this.log("ERROR -> exit code " + pro.ExitCode + " " + errors.Result); return false; }
+				this.pb.Value += 1;
+				this.log("              -> Compiling resources");
+				pro.StartInfo.FileName = combine(this.mJDK_Dir.FullName, "bin\\javac.exe");
+				// The package's R.java path is derived from the package name, e.g. com.a.b gives
+				// gen\com\a\b\R.java.
+				arguments = string.Concat(new string[] {
+														   "-d \"", 
+														   appSourcePath, 
+														   "\\bin\" -classpath \"", 
+														   appSourcePath, 
+														   "\\bin\" -sourcepath \"", 
+														   appSourcePath, 
+                                                           "\\src\";\"", 
+														   appSourcePath, 
+														   "\\gen\" -target 1.6 -bootclasspath \"", 
+														   this.mAndroid_SDK_Dir.FullName, 
+														   "\\platforms\\android-7\\android.jar\" \"", 
+                                                           combine(appSourcePath, "\\gen\\" + packageName.Replace(".", "\\")), 
+                                                           "\\R.java\" ", 
+                                                           flattenUrlArray(jFiles, " ", "\"")
+				                                         });
+				if (@checked)
+				{
+					this.log(string.Concat(new string[] {
+                        "\n",
+                        pro.StartInfo.FileName,
+                        " ", 
+                        arguments,
+                        "\n"
+                    }));
+				}
+				pro.StartInfo.Arguments = arguments;
+				pro.Start();
+				streamReader.Dispose();
+				streamReader = pro.StandardError;
+				errors = streamReader.ReadToEndAsync();
+				pro.StandardOutput.ReadToEnd();
+				pro.WaitForExit();
+				if (pro.ExitCode != 0) { this.log("ERROR -> exit code " + pro.ExitCode + " " + errors.Result); return false; }
+				this.pb.Value += 1;
+				this.log("              -> Converting to Dalvik");
+				pro.StartInfo.FileName = combine(this.mJDK_Dir.FullName, "bin\\java.exe");
+				arguments = string.Concat(new string[] {
+														   "-jar \"", 
+														   combine(this.mAndroid_SDK_Dir.FullName, "platform-tools\\lib\\dx.jar"), 
+                                                           "\" --dex --output=\"", combine(appSourcePath, "bin\\classes.dex"), 
+                                                           "\" \"", 
+														   combine(appSourcePath, "bin"), 
+														   "\""
+				                                         });
+				if (@checked)
+				{
+					this.log(string.Concat(new string[] {
+                        "\n",
+                        pro.StartInfo.FileName,
+                        " ", 
+                        arguments,
+                        "\n"
+                    }));
+				}
+				pro.StartInfo.Arguments = arguments;
+				pro.Start();
+				streamReader.Dispose();
+				streamReader = pro.StandardError;
+				errors = streamReader.ReadToEndAsync();
+				pro.StandardOutput.ReadToEnd();
+				pro.WaitForExit();
+				if (pro.ExitCode != 0) { this.log("ERROR -> exit code " + pro.ExitCode + " " + errors.Result); return false; }
+				this.pb.Value += 1;
+				string text2 = combine(packagePath, appName + "_unsigned.apk");
+                this.log("              -> Generating un-signed apk");
+				pro.StartInfo.FileName = combine(this.mAndroid_SDK_Dir.FullName, "tools\\apkbuilder.bat");
+				arguments = string.Concat(new string[] {
+														   "\"", 
+														   text2, 
+														   "\" -u -z \"", 
+                                                           combine(appSourcePath, "bin\\resources.ap_"), 
+                                                           "\" -f \"", 
+                                                           combine(appSourcePath, "bin\\classes.dex"), 
+                                                           "\""
+				                                         });
+				if (@checked)
+				{
+					this.log(string.Concat(new string[] {
+                        "\n",
+                        pro.StartInfo.FileName,
+                        " ", 
+                        arguments,
+                        "\n"
+                    }));
+				}
+				pro.StartInfo.Arguments = arguments;
+				pro.Start();
+				streamReader.Dispose();
+				streamReader = pro.StandardError;
+				errors = streamReader.ReadToEndAsync();
+				pro.StandardOutput.ReadToEnd();
+				pro.WaitForExit();
+				if (pro.ExitCode != 0) { this.log("ERROR -> exit code " + pro.ExitCode + " " + errors.Result); return false; }
+				this.pb.Value += 1;
+				// Signing writes the unaligned apk; zipalign must run after jarsigner because signing
+				// rewrites the archive.
+				string text3 = combine(packagePath, appName + "unaligned.apk");
+				string text4 = this.mBuild_Keyname.Substring(1, 2).Equals(@":\") || this.mBuild_Keyname.StartsWith("/") ? this.mBuild_Keyname : combine(Application.StartupPath, this.mBuild_Keyname);
+				this.log("              -> Signing");
+				pro.StartInfo.FileName = combine(this.mJDK_Dir.FullName, "bin\\jarsigner.exe");
+				arguments = string.Concat(new string[] {
+														   "-keystore \"", 
+														   text4, 
+														   "\" -storepass ", 
+														   quoteArgument(this.mPass), 
+														   " -signedjar \"", 
+														   text3, 
+														   "\" \"", 
+														   text2, 
+														   "\" ", 
+														   quoteArgument(this.mAlias)
+				                                         });
+				if (@checked)
+				{
+					this.log(string.Concat(new string[] {
+                        "\n",
+                        pro.StartInfo.FileName,
+                        " ", 
+                        arguments.Replace(quoteArgument(this.mPass), "\"********\""),
+                        "\n"}
+				                               ));
+				}
+				pro.StartInfo.Arguments = arguments;
+				pro.Start();
+				streamReader.Dispose();
+				streamReader = pro.StandardError;
+				StreamReader streamReader2 = pro.StandardOutput;
+				errors = streamReader.ReadToEndAsync();
+				streamReader2.ReadToEnd();
+				pro.WaitForExit();
+				if (pro.ExitCode != 0) { this.log("ERROR -> exit code " + pro.ExitCode + " " + errors.Result); return false; }
+				this.pb.Value += 1;
+				string str = combine(packagePath, appName + ".apk");
+                this.log("              -> Aligning");
+				pro.StartInfo.FileName = combine(this.mAndroid_SDK_Dir.FullName, "tools\\zipalign.exe");
+				arguments = string.Concat(new string[] {
+														   "-f 4 \"", 
+														   text3, 
+														   "\" \"", 
+														   str, 
+														   "\""
+				                                         });
+				if (@checked)
+				{
+					this.log(string.Concat(new string[] {
+                        "\n",
+                        pro.StartInfo.FileName,
+                        " ", 
+                        arguments,
+                        "\n"
+                    }));
+				}
+				pro.StartInfo.Arguments = arguments;
+				pro.Start();
+				streamReader.Dispose();
+				streamReader = pro.StandardError;
+				errors = streamReader.ReadToEndAsync();
+				pro.StandardOutput.ReadToEnd();
+				pro.WaitForExit();
+				if (pro.ExitCode != 0) { this.log("ERROR -> exit code " + pro.ExitCode + " " + errors.Result); return false; }
+				this.pb.Value += 1;
+				// Only the final aligned apk is kept; both intermediate apks are removed.
+				File.Delete(text3);
+				File.Delete(text2);
+				return true;
 			}
-			pro.StartInfo.Arguments = arguments;
-			pro.Start();
-			StreamReader streamReader = pro.StandardError;
-			// Each tool is waited for before the next starts, since each reads the files the
-			// previous one wrote.
-			pro.WaitForExit();
-			this.pb.Value += 1;
-			this.log("              -> Compiling resources");
-			pro.StartInfo.FileName = combine(this.mJDK_Dir.FullName, "bin\\javac.exe");
-			// The package's R.java path is derived from the package name, e.g. com.a.b gives
-			// gen\com\a\b\R.java.
-			arguments = string.Concat(new string[] {
-													   "-d \"", 
-													   appSourcePath, 
-													   "\\bin\" -classpath \"", 
-													   appSourcePath, 
-													   "\\bin\" -sourcepath \"", 
-													   appSourcePath, 
-                                                       "\\src\";\"", 
-													   appSourcePath, 
-													   "\\gen\" -target 1.6 -bootclasspath \"", 
-													   this.mAndroid_SDK_Dir.FullName, 
-													   "\\platforms\\android-7\\android.jar\" \"", 
-                                                       combine(appSourcePath, "\\gen\\" + packageName.Replace(".", "\\")), 
-                                                       "\\R.java\" ", 
-                                                       flattenUrlArray(jFiles, " ", "\"")
-			                                         });
-			if (@checked)
-			{
-				this.log(string.Concat(new string[] {
-                    "\n",
-                    pro.StartInfo.FileName,
-                    " ", 
-                    arguments,
-                    "\n"
-                }));
-			}
-			pro.StartInfo.Arguments = arguments;
-			pro.Start();
-			streamReader.Dispose();
-			streamReader = pro.StandardError;
-			pro.WaitForExit();
-			this.pb.Value += 1;
-			this.log("              -> Converting to Dalvik");
-			pro.StartInfo.FileName = combine(this.mJDK_Dir.FullName, "bin\\java.exe");
-			arguments = string.Concat(new string[] {
-													   "-jar \"", 
-													   combine(this.mAndroid_SDK_Dir.FullName, "platform-tools\\lib\\dx.jar"), 
-                                                       "\" --dex --output=\"", combine(appSourcePath, "bin\\classes.dex"), 
-                                                       "\" \"", 
-													   combine(appSourcePath, "bin"), 
-													   "\""
-			                                         });
-			if (@checked)
-			{
-				this.log(string.Concat(new string[] {
-                    "\n",
-                    pro.StartInfo.FileName,
-                    " ", 
-                    arguments,
-                    "\n"
-                }));
-			}
-			pro.StartInfo.Arguments = arguments;
-			pro.Start();
-			streamReader.Dispose();
-			streamReader = pro.StandardError;
-			pro.WaitForExit();
-			this.pb.Value += 1;
-			string text2 = combine(packagePath, appName + "_unsigned.apk");
-            this.log("              -> Generating un-signed apk");
-			pro.StartInfo.FileName = combine(this.mAndroid_SDK_Dir.FullName, "tools\\apkbuilder.bat");
-			arguments = string.Concat(new string[] {
-													   "\"", 
-													   text2, 
-													   "\" -u -z \"", 
-                                                       combine(appSourcePath, "bin\\resources.ap_"), 
-                                                       "\" -f \"", 
-                                                       combine(appSourcePath, "bin\\classes.dex"), 
-                                                       "\""
-			                                         });
-			if (@checked)
-			{
-				this.log(string.Concat(new string[] {
-                    "\n",
-                    pro.StartInfo.FileName,
-                    " ", 
-                    arguments,
-                    "\n"
-                }));
-			}
-			pro.StartInfo.Arguments = arguments;
-			pro.Start();
-			streamReader.Dispose();
-			streamReader = pro.StandardError;
-			pro.WaitForExit();
-			this.pb.Value += 1;
-			// Signing writes the unaligned apk; zipalign must run after jarsigner because signing
-			// rewrites the archive.
-			string text3 = combine(packagePath, appName + "unaligned.apk");
-			string text4 = combine(Application.StartupPath, this.mBuild_Keyname);
-			this.log("              -> Signing");
-			pro.StartInfo.FileName = combine(this.mJDK_Dir.FullName, "bin\\jarsigner.exe");
-			arguments = string.Concat(new string[] {
-													   "-keystore \"", 
-													   text4, 
-													   "\" -storepass ", 
-													   quoteArgument(this.mPass), 
-													   " -signedjar \"", 
-													   text3, 
-													   "\" \"", 
-													   text2, 
-													   "\" ", 
-													   quoteArgument(this.mAlias)
-			                                         });
-			if (@checked)
-			{
-				this.log(string.Concat(new string[] {
-                    "\n",
-                    pro.StartInfo.FileName,
-                    " ", 
-                    arguments.Replace(quoteArgument(this.mPass), "\"********\""),
-                    "\n"}
-			                               ));
-			}
-			pro.StartInfo.Arguments = arguments;
-			pro.Start();
-			streamReader.Dispose();
-			streamReader = pro.StandardError;
-			StreamReader streamReader2 = pro.StandardOutput;
-			pro.WaitForExit();
-			this.pb.Value += 1;
-			string str = combine(packagePath, appName + ".apk");
-            this.log("              -> Aligning");
-			pro.StartInfo.FileName = combine(this.mAndroid_SDK_Dir.FullName, "tools\\zipalign.exe");
-			arguments = string.Concat(new string[] {
-													   "-f 4 \"", 
-													   text3, 
-													   "\" \"", 
-													   str, 
-													   "\""
-			                                         });
-			if (@checked)
-			{
-				this.log(string.Concat(new string[] {
-                    "\n",
-                    pro.StartInfo.FileName,
-                    " ", 
-                    arguments,
-                    "\n"
-                }));
-			}
-			pro.StartInfo.Arguments = arguments;
-			pro.Start();
-			streamReader.Dispose();
-			streamReader = pro.StandardError;
-			pro.WaitForExit();
-			this.pb.Value += 1;
-			// Only the final aligned apk is kept; both intermediate apks are removed.
-			File.Delete(text3);
-			File.Delete(text2);
 		}
 
         private void copyTemplate(string appName, string packagePath, string templateDir)
@@ -801,8 +830,10 @@ namespace zalromex
 
         private static Image scaleImage(Image imgToResize, float scale)
         {
-            // Keeps the source pixel format, so PNG transparency survives the scaling.
-            Bitmap bitmap = new Bitmap((int)(imgToResize.Width * scale), (int)(imgToResize.Height * scale), imgToResize.PixelFormat);
+            // Keeps the source pixel format, so PNG transparency survives the scaling; a palette
+            // format, which Graphics cannot draw on, becomes 32-bit ARGB.
+            PixelFormat format = (imgToResize.PixelFormat & PixelFormat.Indexed) != 0 ? PixelFormat.Format32bppArgb : imgToResize.PixelFormat;
+            Bitmap bitmap = new Bitmap((int)(imgToResize.Width * scale), (int)(imgToResize.Height * scale), format);
             Graphics graphics = Graphics.FromImage(bitmap);
             graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
             graphics.DrawImage(imgToResize, 0, 0, (int)(imgToResize.Width * scale), (int)(imgToResize.Height * scale));

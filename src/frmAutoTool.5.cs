@@ -76,7 +76,8 @@ namespace zalromex
             if (result == System.Windows.Forms.DialogResult.OK)
             {
                 saveTemplate(m_inputBox.InputResponse);
-                PopulateXmlTemplatesCombo();
+                // The saved template becomes the current one, so the next Save writes to it.
+                cmbXmlTemplates.SelectedIndex = getIndexFromName(cmbXmlTemplates, m_inputBox.InputResponse);
             }
         }
 
@@ -106,8 +107,9 @@ namespace zalromex
         {
             Item item = (Item)cmbXmlTemplates.SelectedItem;
 
-            // The "-1" placeholder clears the current name so that Save falls back to Save As.
-            if (item.Value.Equals("-1"))
+            // The "-1" placeholder, or no selection (a default template that is not listed), clears
+            // the current name so that Save falls back to Save As.
+            if (item == null || item.Value.Equals("-1"))
                 m_curXmlTemplateName = "";
             else
             {
@@ -198,14 +200,12 @@ namespace zalromex
                 // item that itself holds a comma or a quote does not round-trip through the text
                 // box.
                 nodes = nav.Select("/resources/" + type + "[@name='" + name + "']/item");
-                nodes.MoveNext();
-                // The do/while reads Current before checking whether the first MoveNext succeeded,
-                // so the array must have at least one item.
-                do {
+                while (nodes.MoveNext()) {
                     return_value += "," + nodes.Current.ToString();
-                } while (nodes.MoveNext());
-                // Substring(1) drops the leading comma added before the first item.
-                return return_value.Replace("\"","").Substring(1);
+                }
+                // Substring(1) drops the leading comma added before the first item; an array with no
+                // items gives an empty string.
+                return return_value.Replace("\"","").Substring(Math.Min(1, return_value.Length));
             }
 
             return return_value;
@@ -342,19 +342,19 @@ namespace zalromex
             catch (Exception exc)
             {
                 MessageBox.Show("An error occured while creating your key.\n\nMake sure you have write access to the directory you've specified above." + exc.Message, "Error creating key", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
             finally
             {
                 proc.Dispose();
 
-                // Any stderr text counts as failure, but the method still returns true afterwards.
-                // Callers only stop on the false returned by the validation and file-missing
-                // checks.
+                // Any stderr text counts as failure, and then false is returned, so the caller
+                // does not save a company whose keystore was never created.
                 if (!errorLine.Equals(""))
                     MessageBox.Show("Security key not created. Try again.\n\n" + errorLine, "Error creating key.", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             
-            return true;
+            return errorLine.Equals("");
         }
 
         private void btnRun_SdkManager_Click(object sender, EventArgs e)
@@ -652,6 +652,13 @@ namespace zalromex
 
             txtKey_Filename.Text = keyFilename;
 
+            // The pitch is checked before a key is created, so a refused pitch leaves no keystore.
+            if ((txtSalesPitch.Text.Trim()).Length == 0 || (txtSalesPitch.Text).Length > 4000)
+            {
+                MessageBox.Show("You must enter a sales pitch that will be used when you publish your applications to the market. There is a limit of 4000 characters.", "Invalid Sales Pitch", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+
             // The key is created only for a new company; an imported or edited company keeps its
             // existing file.
             if (isAddingCompanyData && radCreateKey_New.Checked)
@@ -664,12 +671,6 @@ namespace zalromex
             // Every save writes a new pitch file with a new timestamp, so an edit points the entry
             // at a fresh file.
             string pitchFile = PATH_COMPANIES.Substring(PATH_ROOT.Length + 1) + "\\" + comp + "_" + timestamp + ".txt";
-
-            if ((txtSalesPitch.Text.Trim()).Length == 0 || (txtSalesPitch.Text).Length > 4000)
-            {
-                MessageBox.Show("You must enter a sales pitch that will be used when you publish your applications to the market. There is a limit of 4000 characters.", "Invalid Sales Pitch", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return;
-            }
 
             try
             {

@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.Collections;
 using System.Diagnostics;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Collections.Generic;
 
 
@@ -21,7 +22,7 @@ namespace zalromex
 
         private void btnChangeWorkFolder_Click(object sender, EventArgs e)
         {
-            if (Directory.Exists(mWorking_Dir.FullName))
+            if (mWorking_Dir != null && Directory.Exists(mWorking_Dir.FullName))
                 folderBrowser.SelectedPath = mWorking_Dir.FullName;
             diagResult = folderBrowser.ShowDialog();
 
@@ -218,125 +219,145 @@ namespace zalromex
         /// output: aapt makes R.java and resources.ap_, javac compiles the sources, dx produces
         /// classes.dex, apkbuilder packs an unsigned apk, jarsigner signs it and zipalign aligns
         /// it. The process object is reused for every step, and each step's standard error is
-        /// appended to the report through logError.
+        /// appended to the report through logError; a step that fails ends the build there.
         /// </summary>
         private string build2(string appName, string packageName, string packagePath, ArrayList jFiles, string buildReport)
         {
-            Process p = new Process();
-            p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-            string args;
-            string templateAndroidResDir = combine(packagePath, "source");
+            using (Process p = new Process())
+            {
+                p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
+                string args;
+                string templateAndroidResDir = combine(packagePath, "source");
 
-            p.StartInfo.UseShellExecute = false;
-            p.StartInfo.RedirectStandardOutput = true;
-            p.StartInfo.RedirectStandardError = true;
-            p.StartInfo.CreateNoWindow = true;
+                p.StartInfo.UseShellExecute = false;
+                p.StartInfo.RedirectStandardOutput = true;
+                p.StartInfo.RedirectStandardError = true;
+                p.StartInfo.CreateNoWindow = true;
 
-            //AAPT - Asset Packaging Tool
-            //Generates the files that will bind your resources such as layouts.
-            buildReport = log(buildReport, "              -> Generating resource files");
-            p.StartInfo.FileName = combine(mAndroid_SDK_Dir.FullName, @"platform-tools\aapt.exe");
-            // -m with -J writes R.java under gen\<package path>. The javac step below names that
-            // file directly, so both steps must agree on the package name.
-            args = "package -f -M \"" + templateAndroidResDir + @"\AndroidManifest.xml"" -F """ + templateAndroidResDir + @"\bin\resources.ap_"" -I """ + mAndroid_SDK_Dir.FullName + @"\platforms\android-7\android.jar"" -S """ + templateAndroidResDir + @"\res"" -A """ + templateAndroidResDir + @"\assets"" -m -J """ + templateAndroidResDir + @"\gen""";
-            p.StartInfo.Arguments = args;
-            p.Start();
-            StreamReader errorReader = p.StandardError;
-            // Standard output is redirected but never read before the wait. A tool that prints a
-            // lot to it could fill the pipe and keep WaitForExit from returning.
-            p.WaitForExit();
-            buildReport = logError(buildReport, errorReader.ReadToEnd());
+                //AAPT - Asset Packaging Tool
+                //Generates the files that will bind your resources such as layouts.
+                buildReport = log(buildReport, "              -> Generating resource files");
+                p.StartInfo.FileName = combine(mAndroid_SDK_Dir.FullName, @"platform-tools\aapt.exe");
+                // -m with -J writes R.java under gen\<package path>. The javac step below names that
+                // file directly, so both steps must agree on the package name.
+                args = "package -f -M \"" + templateAndroidResDir + @"\AndroidManifest.xml"" -F """ + templateAndroidResDir + @"\bin\resources.ap_"" -I """ + mAndroid_SDK_Dir.FullName + @"\platforms\android-7\android.jar"" -S """ + templateAndroidResDir + @"\res"" -A """ + templateAndroidResDir + @"\assets"" -m -J """ + templateAndroidResDir + @"\gen""";
+                p.StartInfo.Arguments = args;
+                p.Start();
+                StreamReader errorReader = p.StandardError;
+                // Both streams are read to their end before the wait, so a tool that writes more
+                // than a pipe holds cannot block; a tool that exits with an error stops the build.
+                Task<string> errors = errorReader.ReadToEndAsync();
+                p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                buildReport = logError(buildReport, errors.Result);
+                if (p.ExitCode != 0) return logError(buildReport, "exit code " + p.ExitCode);
 
-            //Java
-            //Compiles java code.
-            buildReport = log(buildReport, "              -> Compiling resources");
-            p.StartInfo.FileName = combine(mJDK_Dir.FullName, @"bin\javac.exe");
-            // The source path holds both src and gen, joined by ';'. -target 1.6 and the android-7
-            // boot classpath must match the platform jar that aapt used.
-            args = "-d \"" + templateAndroidResDir + @"\bin"" -classpath """ + templateAndroidResDir + @"\bin"" -sourcepath """ + templateAndroidResDir + @"\src"";"""+ templateAndroidResDir + @"\gen"" -target 1.6 -bootclasspath """ + mAndroid_SDK_Dir.FullName + @"\platforms\android-7\android.jar"" """ + combine(templateAndroidResDir, @"\gen\" + packageName.Replace(".", @"\")) + @"\R.java"" " + flattenUrlArray(jFiles, " ", "\"");
-            p.StartInfo.Arguments = args;
-            p.Start();
-            errorReader.Dispose();
-            errorReader = p.StandardError;
-            p.WaitForExit();
-            buildReport = logError(buildReport, errorReader.ReadToEnd());
+                //Java
+                //Compiles java code.
+                buildReport = log(buildReport, "              -> Compiling resources");
+                p.StartInfo.FileName = combine(mJDK_Dir.FullName, @"bin\javac.exe");
+                // The source path holds both src and gen, joined by ';'. -target 1.6 and the android-7
+                // boot classpath must match the platform jar that aapt used.
+                args = "-d \"" + templateAndroidResDir + @"\bin"" -classpath """ + templateAndroidResDir + @"\bin"" -sourcepath """ + templateAndroidResDir + @"\src"";"""+ templateAndroidResDir + @"\gen"" -target 1.6 -bootclasspath """ + mAndroid_SDK_Dir.FullName + @"\platforms\android-7\android.jar"" """ + combine(templateAndroidResDir, @"\gen\" + packageName.Replace(".", @"\")) + @"\R.java"" " + flattenUrlArray(jFiles, " ", "\"");
+                p.StartInfo.Arguments = args;
+                p.Start();
+                errorReader.Dispose();
+                errorReader = p.StandardError;
+                errors = errorReader.ReadToEndAsync();
+                p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                buildReport = logError(buildReport, errors.Result);
+                if (p.ExitCode != 0) return logError(buildReport, "exit code " + p.ExitCode);
 
             
 
-            // DEX - Dalvik Executable
-            // Will convert compiled java to the format Android devices understand.
-            buildReport = log(buildReport, "              -> Converting to Dalvik");
-            p.StartInfo.FileName = combine(mJDK_Dir.FullName, @"bin\java.exe");
-            // dx reads every class under bin, so whatever javac left there from this build goes
-            // into classes.dex.
-            args = "-jar \"" + combine(mAndroid_SDK_Dir.FullName, @"platform-tools\lib\dx.jar") + "\" --dex --output=\"" + combine(templateAndroidResDir, @"bin\classes.dex") + "\" \"" + combine(templateAndroidResDir, @"bin") + "\"";
-            p.StartInfo.Arguments = args;
-            p.Start();
-            errorReader.Dispose();
-            errorReader = p.StandardError;
-            p.WaitForExit();
-            buildReport = logError(buildReport, errorReader.ReadToEnd());
+                // DEX - Dalvik Executable
+                // Will convert compiled java to the format Android devices understand.
+                buildReport = log(buildReport, "              -> Converting to Dalvik");
+                p.StartInfo.FileName = combine(mJDK_Dir.FullName, @"bin\java.exe");
+                // dx reads every class under bin, so whatever javac left there from this build goes
+                // into classes.dex.
+                args = "-jar \"" + combine(mAndroid_SDK_Dir.FullName, @"platform-tools\lib\dx.jar") + "\" --dex --output=\"" + combine(templateAndroidResDir, @"bin\classes.dex") + "\" \"" + combine(templateAndroidResDir, @"bin") + "\"";
+                p.StartInfo.Arguments = args;
+                p.Start();
+                errorReader.Dispose();
+                errorReader = p.StandardError;
+                errors = errorReader.ReadToEndAsync();
+                p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                buildReport = logError(buildReport, errors.Result);
+                if (p.ExitCode != 0) return logError(buildReport, "exit code " + p.ExitCode);
 
-            //APK Unsigned - Generate unsigned Android package
-            string apkFilePath = combine(packagePath, appName + "_unsigned.apk");
-            buildReport = log(buildReport, "              -> Generating un-signed apk");
-            p.StartInfo.FileName = combine(mAndroid_SDK_Dir.FullName, @"tools\apkbuilder.bat");
-            args = "\"" + apkFilePath + "\" -u -z \"" + combine(templateAndroidResDir, @"bin\resources.ap_") + "\" -f \"" + combine(templateAndroidResDir, @"bin\classes.dex") + "\"";
-            p.StartInfo.Arguments = args;
-            // -u .. create unsigned output
-            // -z .. path to resources, *.ap_
-            // -f .. path to class.dex
-            p.Start();
-            errorReader.Dispose();
-            errorReader = p.StandardError;
-            p.WaitForExit();
-            buildReport = logError(buildReport, errorReader.ReadToEnd());
+                //APK Unsigned - Generate unsigned Android package
+                string apkFilePath = combine(packagePath, appName + "_unsigned.apk");
+                buildReport = log(buildReport, "              -> Generating un-signed apk");
+                p.StartInfo.FileName = combine(mAndroid_SDK_Dir.FullName, @"tools\apkbuilder.bat");
+                args = "\"" + apkFilePath + "\" -u -z \"" + combine(templateAndroidResDir, @"bin\resources.ap_") + "\" -f \"" + combine(templateAndroidResDir, @"bin\classes.dex") + "\"";
+                p.StartInfo.Arguments = args;
+                // -u .. create unsigned output
+                // -z .. path to resources, *.ap_
+                // -f .. path to class.dex
+                p.Start();
+                errorReader.Dispose();
+                errorReader = p.StandardError;
+                errors = errorReader.ReadToEndAsync();
+                p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                buildReport = logError(buildReport, errors.Result);
+                if (p.ExitCode != 0) return logError(buildReport, "exit code " + p.ExitCode);
 
 
-            //Sign - Signs your app with key
-            string signedAndroidPackageFilePath = combine(packagePath, appName + "unaligned.apk");
-            string keystorePath = "";
-            // A key name whose second and third characters are ":\", or that starts with '/', is taken
-            // as an absolute path, and anything else is resolved against the application folder. The
-            // name must be at least three characters long, or Substring throws.
-            if (mBuild_Keyname.Substring(1, 2).Equals(@":\") || mBuild_Keyname.StartsWith("/"))
-                keystorePath = mBuild_Keyname;
-            else
-                keystorePath = combine(Application.StartupPath, mBuild_Keyname);
+                //Sign - Signs your app with key
+                string signedAndroidPackageFilePath = combine(packagePath, appName + "unaligned.apk");
+                string keystorePath = "";
+                // A key name whose second and third characters are ":\", or that starts with '/', is taken
+                // as an absolute path, and anything else is resolved against the application folder. The
+                // name must be at least three characters long, or Substring throws.
+                if (mBuild_Keyname.Substring(1, 2).Equals(@":\") || mBuild_Keyname.StartsWith("/"))
+                    keystorePath = mBuild_Keyname;
+                else
+                    keystorePath = combine(Application.StartupPath, mBuild_Keyname);
                 
-            buildReport = log(buildReport, "              -> Signing");
-            p.StartInfo.FileName = combine(mJDK_Dir.FullName, @"bin\jarsigner.exe");
-            // The store password and alias go through quoteArgument so that spaces or quotes in
-            // them still form one argument each.
-            args = "-keystore \"" + keystorePath + "\" -storepass " + quoteArgument(mPass) + " -signedjar \"" + signedAndroidPackageFilePath + "\" \"" + apkFilePath + "\" " + quoteArgument(mAlias);
-            p.StartInfo.Arguments = args;
-            p.Start();
-            errorReader.Dispose();
-            errorReader = p.StandardError;
-            StreamReader readObj = p.StandardOutput;
-            p.WaitForExit();
-            buildReport = logError(buildReport, errorReader.ReadToEnd());
+                buildReport = log(buildReport, "              -> Signing");
+                p.StartInfo.FileName = combine(mJDK_Dir.FullName, @"bin\jarsigner.exe");
+                // The store password and alias go through quoteArgument so that spaces or quotes in
+                // them still form one argument each.
+                args = "-keystore \"" + keystorePath + "\" -storepass " + quoteArgument(mPass) + " -signedjar \"" + signedAndroidPackageFilePath + "\" \"" + apkFilePath + "\" " + quoteArgument(mAlias);
+                p.StartInfo.Arguments = args;
+                p.Start();
+                errorReader.Dispose();
+                errorReader = p.StandardError;
+                StreamReader readObj = p.StandardOutput;
+                errors = errorReader.ReadToEndAsync();
+                readObj.ReadToEnd();
+                p.WaitForExit();
+                buildReport = logError(buildReport, errors.Result);
+                if (p.ExitCode != 0) return logError(buildReport, "exit code " + p.ExitCode);
 
-            //Zip align - A zip align utlity makes data access more efficient on Android and must be run after signing
-            string fileName3 = appName + ".apk";
-            string zippedAndroidPackageFilePath = combine(packagePath, fileName3);
-            buildReport = log(buildReport, "              -> Aligning");
-            p.StartInfo.FileName = combine(mAndroid_SDK_Dir.FullName, @"tools\zipalign.exe");
-            // Alignment has to run on the signed file, because signing rewrites the archive and
-            // would undo any earlier alignment. -f overwrites an existing apk of the same name.
-            args = "-f 4 \"" + signedAndroidPackageFilePath + "\" \"" + zippedAndroidPackageFilePath + "\"";
-            p.StartInfo.Arguments = args;
-            p.Start();
-            errorReader.Dispose();
-            errorReader = p.StandardError;
-            p.WaitForExit();
-            buildReport = logError(buildReport, errorReader.ReadToEnd());
+                //Zip align - A zip align utlity makes data access more efficient on Android and must be run after signing
+                string fileName3 = appName + ".apk";
+                string zippedAndroidPackageFilePath = combine(packagePath, fileName3);
+                buildReport = log(buildReport, "              -> Aligning");
+                p.StartInfo.FileName = combine(mAndroid_SDK_Dir.FullName, @"tools\zipalign.exe");
+                // Alignment has to run on the signed file, because signing rewrites the archive and
+                // would undo any earlier alignment. -f overwrites an existing apk of the same name.
+                args = "-f 4 \"" + signedAndroidPackageFilePath + "\" \"" + zippedAndroidPackageFilePath + "\"";
+                p.StartInfo.Arguments = args;
+                p.Start();
+                errorReader.Dispose();
+                errorReader = p.StandardError;
+                errors = errorReader.ReadToEndAsync();
+                p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                buildReport = logError(buildReport, errors.Result);
+                if (p.ExitCode != 0) return logError(buildReport, "exit code " + p.ExitCode);
 
-            //Clean up (delete) compilation processing files
-            File.Delete(signedAndroidPackageFilePath);
-            File.Delete(apkFilePath);
+                //Clean up (delete) compilation processing files
+                File.Delete(signedAndroidPackageFilePath);
+                File.Delete(apkFilePath);
 
-            return buildReport;
+                return buildReport;
+            }
         }
 
         private string log(string logText, string appendText)
@@ -602,17 +623,14 @@ namespace zalromex
 
         public static string getFileNameWithoutExtension(string fullFilename)
         {
-            // The first '.' in the whole path is taken as the start of the extension. For
-            // "C:\a.b\pic.png" it lands inside the folder name, so the start and length no longer
-            // describe the file name.
-            int extPosn = fullFilename.IndexOf('.');
+            // The first '.' after the last backslash is taken as the start of the extension, so
+            // "C:\a.b\pic.png" gives "pic" and "pic.png" gives "pic".
+            int extPosn = fullFilename.IndexOf('.', fullFilename.LastIndexOf(@"\") + 1);
             if (extPosn == -1)
                 return "";
             int start = fullFilename.LastIndexOf( @"\" );
-            // With no backslash, start stays 0 and the first character is skipped because the copy
-            // begins at start + 1. "pic.png" gives "ic".
             if (start == -1)
-                start = 0;
+                return fullFilename.Substring(0, extPosn);
             return fullFilename.Substring( start + 1, extPosn - start - 1);
         }
 
@@ -623,7 +641,7 @@ namespace zalromex
                 return "";
             int start = fullFilename.LastIndexOfAny(new char[] { '\\', Path.DirectorySeparatorChar });
             if (start == -1)
-                start = 0;
+                return fullFilename;
             return fullFilename.Substring(start + 1);
         }
 
@@ -692,14 +710,18 @@ namespace zalromex
             // Drawing on CreateGraphics is not kept, so the preview disappears when the control
             // repaints and has to be drawn again when its tab is shown. An unknown previewType
             // leaves p null and throws here.
-            Graphics g = p.CreateGraphics();
-            g.Clear(Color.White);
-            // The box is still cleared when no font is selected, so an old preview does not stay
-            // visible.
-            if (f == null)
-                return;
-            g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-            g.DrawString("ABCDEFG", f, b, new PointF(0, 0));
+            using (Graphics g = p.CreateGraphics())
+            using (b)
+            using (f)
+            {
+                g.Clear(Color.White);
+                // The box is still cleared when no font is selected, so an old preview does not stay
+                // visible.
+                if (f == null)
+                    return;
+                g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                g.DrawString("ABCDEFG", f, b, new PointF(0, 0));
+            }
         }
 
         private void cmbCounterFont_SelectedIndexChanged(object sender, EventArgs e)

@@ -64,6 +64,12 @@ namespace zalromex.Tests
         }
 
         [Fact]
+        public void NameWithoutExtensionIsCutFromTheFileNameAlone()
+        {
+            Assert.Equal("pic", frmAutoTool.getFileNameWithoutExtension(@"C:\a.b\pic.png"));
+        }
+
+        [Fact]
         public void RefactorTemplateFillsThePlaceholdersAndMovesTheSourcesIntoThePackage()
         {
             Harness.Configure();

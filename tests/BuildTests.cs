@@ -13,13 +13,15 @@ namespace zalromex.Tests
 {
     public class BuildTests
     {
-        const string Sky = "Sky;sky.jpg;100,50,1080,960;20,30,700,525;10,20,30;stars\\star.png;stars\\star.png;sky_template.xml";
+        const string Sky = "Sky;sky.jpg;100,50,1080,960;20,30,700,525;10,20,30;stars\\star.png;stars\\palette.png;sky_template.xml";
 
         static frmAutoTool StartWithProject()
         {
             Harness.Configure();
             Harness.AddCompanyWithKey("Acme");
             Harness.AddFont("Dejavu");
+            using (Bitmap palette = new Bitmap(60, 60, System.Drawing.Imaging.PixelFormat.Format8bppIndexed))
+                palette.Save(Harness.At("items/stars/palette.png"), System.Drawing.Imaging.ImageFormat.Png);
             Harness.AddPicture("sky.jpg", 1400, 1200, Color.SkyBlue);
             Harness.AddSettings("sky.jpg", Sky);
             return Harness.Start();
@@ -123,6 +125,17 @@ namespace zalromex.Tests
             Assert.StartsWith("Installation error: A type 2 build error occured while trying to build your application.", shown[1]);
             Assert.Contains("ERROR -> jarsigner error: java.lang.RuntimeException: keystore load: keystore password was incorrect", Harness.Get<RichTextBox>(form, "txtLog").Text);
             Assert.False(File.Exists(Apk("Sky LWP")));
+
+            // A tool that writes more than a pipe holds and then fails stops the build, reported.
+            string faulty = Harness.At("faulty-sdk");
+            if (Directory.Exists(faulty)) Directory.Delete(faulty, true);
+            Harness.Run("cp", "-r \"" + Harness.Sdk + "\" \"" + faulty + "\"");
+            File.WriteAllText(Path.Combine(faulty, "tools/zipalign.exe"), "#!/bin/sh\nhead -c 100000 /dev/zero | tr '\\0' x\nexit 1\n");
+            Harness.Set(form, "mAndroid_SDK_Dir", new DirectoryInfo(faulty));
+            shown = Build(form, "btnBuild_Click");
+            Assert.StartsWith("Installation error: A type 2 build error", shown[1]);
+            Assert.Contains("-> Aligning\nERROR -> exit code 1\n", Harness.Get<RichTextBox>(form, "txtLog").Text);
+            Assert.False(File.Exists(Apk("Sky LWP")));
             form.Close();
         }
 
@@ -175,7 +188,9 @@ namespace zalromex.Tests
             return Dialogs.Answer(() =>
             {
                 Harness.Click(form, handler);
-                while (worker.IsBusy) { Application.DoEvents(); Thread.Sleep(20); }
+                DateTime end = DateTime.Now.AddMinutes(2);
+                while (worker.IsBusy && DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(20); }
+                Assert.False(worker.IsBusy, workerName + " did not end");
             }, answer);
         }
     }

@@ -94,6 +94,7 @@ namespace zalromex.Tests
         [InlineData("Zed", "pitch", "City", "", "Key Creation Form Incomplete: All fields are mandatory")]
         [InlineData("Zed", "pitch", "Password", "12345", "Key Creation Form Incomplete: All fields are mandatory")]
         [InlineData("Zed", "pitch", "import", "", "Keystore file not indicated: The file: '' does not exist")]
+        [InlineData("Zed", "pitch", "Name", "Doe, Jane", "Error creating key.: Security key not created. Try again.\n\nkeytool error")]
         public void CreateCompanyRefusesWhatTheCodeChecks(string name, string pitch, string field, string value, string message)
         {
             frmAutoTool form = StartWithCompany();

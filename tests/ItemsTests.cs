@@ -119,8 +119,8 @@ namespace zalromex.Tests
             Assert.Equal(new[] { "InputBox" }, shown);
             Assert.Contains("<integer name=\"num_of_items\">7</integer>", File.ReadAllText(Harness.At("settings/app_templates/saved/calm.xml")));
             Assert.Equal(new[] { "<select template>", "calm" }, templates.Items.Cast<Item>().Select(i => i.Name));
+            Assert.Equal("calm", templates.Text);
 
-            templates.SelectedIndex = 1;
             items.Text = "9";
             shown = Dialogs.Answer(() => Harness.Click(form, "menuSave_Click"), open => DialogResult.Yes);
             Assert.Equal(new[] { "Save...: Are you sure you want to overwrite the current template?" }, shown);
@@ -138,8 +138,16 @@ namespace zalromex.Tests
             form.Close();
 
             form = Harness.Start();
-            Assert.Equal("calm", Harness.Get<ComboBox>(form, "cmbXmlTemplates").Text);
+            templates = Harness.Get<ComboBox>(form, "cmbXmlTemplates");
+            Assert.Equal("calm", templates.Text);
             Assert.Equal("9", Harness.Get<TextBox>(form, "txtNumOfItems").Text);
+
+            // With the default template gone, Load Default leaves no template chosen.
+            File.Delete(Harness.At("settings/app_templates/saved/calm.xml"));
+            Dialogs.Answer(() => Harness.Click(form, "menuSaveAs_Click"), open => { ((InputBox)open).DefaultValue = "busy"; return DialogResult.OK; });
+            Assert.Equal("busy", templates.Text);
+            Harness.Click(form, "menuLoadDefault_Click");
+            Assert.Equal(-1, templates.SelectedIndex);
             form.Close();
         }
     }
