@@ -49,9 +49,6 @@ namespace zalromex
                 return;
             }
 
-            //form the node's new text
-            mCurNode.Text = appName;
-
             //form each of the settings strings to save to a file
             string crop_Area_Hdpi = m_Selection.toString(m_Selection.toRectangle(m_Selection.convertToRealCoords(m_Selection.getSelectionRectangle("hdpi"))));
             string crop_Area_Mdpi = m_Selection.toString(m_Selection.toRectangle(m_Selection.convertToRealCoords(m_Selection.getSelectionRectangle("mdpi"))));
@@ -97,6 +94,9 @@ namespace zalromex
                     return;
                 }
             }
+
+            //form the node's new text
+            mCurNode.Text = appName;
 
             //create a new xml file in the working directory that uses all the xml info
             string xml_file_to_save = combine(original_file.DirectoryName, upToLast(original_file.Name, ".") + "_template.xml");
@@ -209,8 +209,8 @@ namespace zalromex
             //remove all spaces around commas
             text = Regex.Replace(text, @"\s*,\s*", ",");
             string[] words = text.Split(',');
-            // Word text is not XML-escaped, so '<' or '&' in input passes into the template as is.
-            foreach (string word in words) { strArray += "<item>" + word.Trim() + "</item>"; }
+            // Word text is XML-escaped, so '<' or '&' in input stays text in the template.
+            foreach (string word in words) { strArray += "<item>" + System.Security.SecurityElement.Escape(word.Trim()) + "</item>"; }
             //we have manually added open-close tags
             return strArray;
         }
@@ -247,10 +247,14 @@ namespace zalromex
             {
                 //Preview the image in a picturebox
                 Bitmap bm = new Bitmap(mFilename);
+                // The previous images are released once the selection points at the new ones.
+                Image[] previous = { mImage, mPaddedImage, mRelImg };
                 mImage = bm;
                 mPaddedImage = padImage(mImage, getPadSize(mImage), clr);
                 // Preview is scaled to fit 589x516 and the picture box is sized to the result.
                 mRelImg = resizeImage(mPaddedImage, new Size(589, 516));
+                if (mSel != null) { mSel.originalImage = mImage; mSel.mImage = mPaddedImage; mSel.mRelImg = mRelImg; }
+                foreach (Image old in previous) if (old != null) old.Dispose();
                 picBox.Width = mRelImg.Width;
                 picBox.Height = mRelImg.Height;
             }
@@ -415,7 +419,7 @@ namespace zalromex
 
         private void populateItemsPanel(string fullpath)
         {
-            panelFallingImages.Controls.Clear();
+            while (panelFallingImages.Controls.Count > 0) panelFallingImages.Controls[0].Dispose();
             if (!Directory.Exists(fullpath)) { return; }
             DirectoryInfo dir = new DirectoryInfo(fullpath);
 
@@ -484,8 +488,7 @@ namespace zalromex
                     //This value is dependant upon the aspect ratio of the pictures
                     //we are using in our live wallpapers (height:width == 0.583333) <- after ratio is simplified
                     float WIDTH_HEIGHT_RATIO = 0.5833333f;
-                    // The source image is not disposed, so the file stays locked for the life of
-                    // img1.
+                    // The source image is released once it is copied, so the file is not held.
                     Image img1 = Image.FromFile(localPath(filename));
                     Bitmap img;
                     //if the scaled image reaches the picture box size we scale it down to fit, otherwise,
@@ -503,6 +506,7 @@ namespace zalromex
                     }
                     else
                     { img = new Bitmap(img1, img1.Width, img1.Height); }
+                    img1.Dispose();
                     return img;
                 }
                 catch
@@ -671,6 +675,7 @@ namespace zalromex
             theDialog.ShowDialog();
             string response = theDialog.InputResponse;
             theDialog.Close();
+            theDialog.Dispose();
             return response;
         }
 
@@ -811,7 +816,7 @@ namespace zalromex
 
         private bool saveConfig()
         {
-            if (mJDK_Dir == null || mAndroid_SDK_Dir == null)
+            if (mJDK_Dir == null || mAndroid_SDK_Dir == null || mWorking_Dir == null)
             {
                 MessageBox.Show("Cannot save configuration.\n\nSome of the configuration settings were not specified. Make sure to specify all settings.", "Config Save Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false; 
@@ -819,7 +824,6 @@ namespace zalromex
             string settings = "";
             settings += "JDK_DIR=" + mJDK_Dir.FullName + "\r\n";
             settings += "ANDROID_SDK_DIR=" + mAndroid_SDK_Dir.FullName + "\r\n";
-            // mWorking_Dir is not checked above, so a null value throws here.
             settings += "WORKING_DIR=" + mWorking_Dir.FullName + "\r\n";
             settings += "DEFAULT_XML_TEMPLATE_NAME=" + mDefault_Xml_Template_Name + "\r\n";
             settings += "DEFAULT_COMPANY=" + mDefault_Company;

@@ -219,7 +219,7 @@ namespace zalromex {
                 if (!m_isDown) {
                     // These points are percentages of the selection's width and height, and are
                     // scaled into R below.
-                    ptCoords = new Point[] { new Point(10, 30), new Point(35, 20), new Point(60, 10), new Point(80,40), new Point(30, 75), new Point(55,65), new Point(80,PICBOX_SIZE), new Point(45,45) };
+                    ptCoords = new Point[] { new Point(10, 30), new Point(35, 20), new Point(60, 10), new Point(80,40), new Point(30, 75), new Point(55,65), new Point(80,70), new Point(45,45) };
                     for (int i = 0; i < ptCoords.Length ; i+=1) {
                         fp = null;
                         if (panelFalling.Controls.Count > 0) {
@@ -248,16 +248,19 @@ namespace zalromex {
                             if (radPop_Both.Checked) {
                                 // The preview font size is 20 scaled by the size percentage, so
                                 // 150 gives 30. This assumes a font item is selected.
-                                if (i < 6) g1.DrawString(fp_text, new Font(((Item)cmbPopTextFont.SelectedItem).Name, (float)System.Convert.ToInt32(20 * Convert.ToInt32(txtPopTextFontSize.Value) / 100f)), new SolidBrush(lblPopTextFontColor.BackColor), (int)(R.Left + ptCoords[i].X*R.Width/100f), (int)(R.Top + ptCoords[i].Y*R.Height/100f));
+                                if (i < 6) using (Font font = new Font(((Item)cmbPopTextFont.SelectedItem).Name, (float)System.Convert.ToInt32(20 * Convert.ToInt32(txtPopTextFontSize.Value) / 100f))) using (Brush brush = new SolidBrush(lblPopTextFontColor.BackColor)) g1.DrawString(fp_text, font, brush, (int)(R.Left + ptCoords[i].X*R.Width/100f), (int)(R.Top + ptCoords[i].Y*R.Height/100f));
                                 else {
                                     if (pp != null) g1.DrawImage(pp, (int)(R.Left + ptCoords[i].X*R.Width/100f), (int)(R.Top + ptCoords[i].Y*R.Height/100f), pp.Width*ratioScaling, pp.Height*ratioScaling);
                                 }
                             } else if (radPop_Image.Checked) {
                                 if (pp != null) g1.DrawImage(pp, (int)(R.Left + ptCoords[i].X*R.Width/100f), (int)(R.Top + ptCoords[i].Y*R.Height/100f), pp.Width*ratioScaling, pp.Height*ratioScaling);
-                            } else if (radPop_Text.Checked) g1.DrawString(fp_text, new Font(((Item)cmbPopTextFont.SelectedItem).Name, (float)System.Convert.ToInt32(20 * Convert.ToInt32(txtPopTextFontSize.Value) / 100f)), new SolidBrush(lblPopTextFontColor.BackColor), (int)(R.Left + ptCoords[i].X*R.Width/100f), (int)(R.Top + ptCoords[i].Y*R.Height/100f));
+                            } else if (radPop_Text.Checked) using (Font font = new Font(((Item)cmbPopTextFont.SelectedItem).Name, (float)System.Convert.ToInt32(20 * Convert.ToInt32(txtPopTextFontSize.Value) / 100f))) using (Brush brush = new SolidBrush(lblPopTextFontColor.BackColor)) g1.DrawString(fp_text, font, brush, (int)(R.Left + ptCoords[i].X*R.Width/100f), (int)(R.Top + ptCoords[i].Y*R.Height/100f));
                         } else {
                             if (fp != null) g1.DrawImage(fp, (int)(R.Left + ptCoords[i].X*R.Width/100f), (int)(R.Top + ptCoords[i].Y*R.Height/100f), fp.Width*ratioScaling, fp.Height*ratioScaling);
                         }
+                        // The item images read from disk are released once drawn.
+                        if (fp != null) fp.Dispose();
+                        if (pp != null) pp.Dispose();
                     }
                 }
 
@@ -266,7 +269,13 @@ namespace zalromex {
                 g1.DrawLine(pen, centerOfRedRectangle.X - measure, centerOfRedRectangle.Y, centerOfRedRectangle.X + measure, centerOfRedRectangle.Y);
                 g1.DrawLine(pen, centerOfRedRectangle.X, centerOfRedRectangle.Y - measure, centerOfRedRectangle.X, centerOfRedRectangle.Y + measure);
             }
+            g1.Dispose();
+            pen.Dispose();
+            pen1.Dispose();
+            // The previous preview is released once the new one is shown.
+            Image previous = picBox.Image;
             picBox.Image = bitmapImg1; // Draw the final bitmap onto the 'viewer'
+            if (previous != null) previous.Dispose();
         }
         #endregion
         private void btnSaveHD_Click(object sender, EventArgs e) {
@@ -307,10 +316,10 @@ namespace zalromex {
 		}
 
         private bool isAppNameValid(string appName) {
-            // The first character must be a word character, and every later one must be ASCII
-            // alphanumeric, underscore, dash or whitespace. On failure the field is reset to the
-            // current node's text.
-            if (!Regex.IsMatch(appName, @"^\w[a-zA-Z0-9_\-\s]*$")) {
+            // The first character must be a word character other than a digit, and every later one
+            // must be ASCII alphanumeric, underscore, dash or whitespace. On failure the field is
+            // reset to the current node's text.
+            if (!Regex.IsMatch(appName, @"^[^\W\d][a-zA-Z0-9_\-\s]*$")) {
                 MessageBox.Show("You have entered an invalid application name: " + appName + "\n\nOnly alphanumeric, space, underscore and dash characters are allowed in the name. Also the name cannot start with a digit.", "Invalid Application Name", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 txtAppName.Text = mCurNode.Text;
                 return false;
@@ -425,7 +434,7 @@ namespace zalromex {
                 setValue("gwt-debug-type", "Applications", "");
                 setValue("gwt-debug-app_categories", "Personalization", "");
                 if (isPaid.Equals("true")) setValue("gwt-debug-app_edit-paidRadioButton-input", isPaid, "");
-                else setValue("gwt-debug-app_edit-freeRadioButton-input", isPaid, "");
+                else setValue("gwt-debug-app_edit-freeRadioButton-input", "true", "");
                 setValue("gwt-debug-copy_protectioin_on-input", "true", "");
                 setValue("gwt-debug-content_rating_level_1-input", "true", "");
                 setValue("gwt-debug-meets_guidelines-input", "checked", "");
@@ -489,8 +498,8 @@ namespace zalromex {
         }
 
         private void btnPublish_Click(object sender, EventArgs e) {
-            HtmlElement ele = wb.Document.GetElementById("gwt-debug-publish");
             try {
+                HtmlElement ele = wb.Document.GetElementById("gwt-debug-publish");
                 if (ele != null) {
                     mshtml.HTMLButtonElement btn;
                     btn = (mshtml.HTMLButtonElement)ele.DomElement;

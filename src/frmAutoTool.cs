@@ -697,7 +697,7 @@ namespace zalromex
 
 
             m_splashScreen = new SplashScreen();
-            m_splashScreen.Location = new Point((Location.X + Size.Width) / 2, (Location.Y + Size.Height) / 2);
+            m_splashScreen.Location = new Point(Location.X + (Size.Width - m_splashScreen.Width) / 2, Location.Y + (Size.Height - m_splashScreen.Height) / 2);
 
             // Both combos are filled from the same company columns, in file row order.
             // setBuildOptions uses the combo's SelectedIndex as the row number, so the combo's
@@ -725,11 +725,10 @@ namespace zalromex
                 mXmlTemplateText = File.ReadAllText(FILE_BLANK_APP_TEMPLATE);
             else
             {
-                // Returning here means the fonts list, the XML templates combo and the upload page
-                // are not set up in this session.
+                // The fonts list, the XML templates combo and the upload page are still set up
+                // below.
                 mXmlTemplateText = "";
                 MessageBox.Show("Missing application settings template file. You will not be able to save custom config templates otherwise functionality is unaffected.");
-                return;
             }      
 
             populateFontsList();

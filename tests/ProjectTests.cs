@@ -71,7 +71,9 @@ namespace zalromex.Tests
 
             // A crop under 640x480 picture pixels is refused and clears the stored one.
             Rectangle2 red = Harness.Get<Rectangle2>(form, "m_redSelectionRectangle");
+            Image preview = Harness.Get<PictureBox>(form, "picBox").Image;
             Drag(form, MouseButtons.Left, red.Right - 3, red.Bottom - 3, 300, 200);
+            Assert.Throws<System.ArgumentException>(() => preview.Width);
             Assert.Equal(300, red.Width);
             Assert.Equal(225, red.Height);
             List<string> shown = Dialogs.Answer(() => Harness.Click(form, "btnSaveHD_Click"));
@@ -121,8 +123,10 @@ namespace zalromex.Tests
             PictureBox picBox = Harness.Get<PictureBox>(form, "picBox");
             Label padColor = Harness.Get<Label>(form, "lblPadColor");
             ColorDialog dialog = Harness.Get<ColorDialog>(form, "clrDialog");
+            Image picture = Harness.Get<Image>(form, "mImage");
 
             Dialogs.Answer(() => Harness.Click(form, "lblPadColor_Click"), open => { dialog.Color = Color.Blue; return DialogResult.OK; });
+            Assert.Throws<System.ArgumentException>(() => picture.Width);
             Assert.Equal(Color.Blue.ToArgb(), padColor.BackColor.ToArgb());
             Assert.Equal(Color.Blue.ToArgb(), ((Bitmap)picBox.Image).GetPixel(30, 250).ToArgb());
 
@@ -136,6 +140,8 @@ namespace zalromex.Tests
             Assert.Equal(Color.Red.ToArgb(), ((Bitmap)picBox.Image).GetPixel(0, 0).ToArgb());
             Harness.Get<CheckBox>(form, "chkSwitchSelectionRectangleColor").Checked = true;
             Assert.Equal(Color.FromArgb(35, 134, 234).ToArgb(), ((Bitmap)picBox.Image).GetPixel(0, 0).ToArgb());
+            // The selection reads the images that replaced the released ones.
+            Harness.Get<RadioButton>(form, "radMid").Checked = true;
             form.Close();
         }
 

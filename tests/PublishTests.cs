@@ -37,6 +37,11 @@ namespace zalromex.Tests
             Harness.Click(form, "btnRefreshPublishTree_Click");
             Assert.Equal("Archive path does not exist.", tree.Nodes[0].Text);
             Assert.Equal(System.Drawing.Color.Red, tree.Nodes[0].ForeColor);
+
+            // With no page loaded, Publish says it could not publish.
+            shown = Dialogs.Answer(() => Harness.Click(form, "btnPublish_Click"));
+            Assert.Single(shown);
+            Assert.StartsWith("Publish Error: Application could not publish.", shown[0]);
             form.Close();
         }
     }

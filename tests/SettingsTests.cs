@@ -38,16 +38,29 @@ namespace zalromex.Tests
         }
 
         [Fact]
-        public void SaveWithoutJavaOrSdkFolderIsRefused()
+        public void SaveWithoutJavaSdkOrWorkFolderIsRefusedUntilAWorkFolderIsChosen()
         {
             Harness.Reset();
+            Directory.Delete(Harness.At("work"));
             frmAutoTool form = Harness.Start();
+            FolderBrowserDialog folderBrowser = Harness.Get<FolderBrowserDialog>(form, "folderBrowser");
 
             List<string> shown = Dialogs.Answer(() => Harness.Click(form, "btnSave_Click"));
+            folderBrowser.SelectedPath = Harness.Jdk;
+            Dialogs.Answer(() => Harness.Click(form, "btnJavaDir_Click"));
+            folderBrowser.SelectedPath = Harness.Sdk;
+            Dialogs.Answer(() => Harness.Click(form, "btnSdkDir_Click"));
+            shown.AddRange(Dialogs.Answer(() => Harness.Click(form, "btnSave_Click")));
 
-            Assert.Single(shown);
-            Assert.StartsWith("Config Save Error: Cannot save configuration", shown[0]);
+            Assert.Equal(2, shown.Count);
+            Assert.All(shown, message => Assert.StartsWith("Config Save Error: Cannot save configuration", message));
             Assert.False(File.Exists(Harness.At("settings/settings.txt")));
+
+            string other = Harness.At("other_work");
+            Directory.CreateDirectory(other);
+            Dialogs.Answer(() => Harness.Click(form, "btnChangeWorkFolder_Click"), dialog => { folderBrowser.SelectedPath = other; return DialogResult.OK; });
+            Assert.Contains("WORKING_DIR=" + other + "\r\n", File.ReadAllText(Harness.At("settings/settings.txt")));
+            Directory.Delete(other, true);
             form.Close();
         }
     }

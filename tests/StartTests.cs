@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
@@ -26,6 +27,26 @@ namespace zalromex.Tests
             Assert.Equal("sunset.jpg", tree.Nodes[0].Nodes[0].Text);
             Assert.Equal("Dejavu", Harness.Get<ComboBox>(form, "cmbCounterFont").Text);
             Assert.True(Harness.Get<Button>(form, "btnBuild").Enabled);
+            form.Close();
+        }
+
+        [Fact]
+        public void StartWithoutTheBlankTemplateSaysSoAndStillListsFontsAndTemplates()
+        {
+            Harness.Configure();
+            Harness.AddFont("Dejavu");
+            File.WriteAllText(Harness.At("settings/app_templates/saved/calm.xml"), "<resources/>");
+            string blank = Harness.At("settings/build_templates/blank_app_settings_template.xml");
+            File.Move(blank, blank + ".away");
+            List<string> messages = new List<string>();
+            frmAutoTool form;
+            try { form = Harness.Start(messages); }
+            finally { File.Move(blank + ".away", blank); }
+
+            Assert.Single(messages);
+            Assert.StartsWith(": Missing application settings template file.", messages[0]);
+            Assert.Equal("Dejavu", Harness.Get<ComboBox>(form, "cmbCounterFont").Text);
+            Assert.Equal(new[] { "<select template>", "calm" }, Harness.Get<ComboBox>(form, "cmbXmlTemplates").Items.Cast<Item>().Select(i => i.Name));
             form.Close();
         }
 
