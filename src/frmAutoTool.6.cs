@@ -625,12 +625,10 @@ namespace zalromex
         {
             // The first '.' after the last backslash is taken as the start of the extension, so
             // "C:\a.b\pic.png" gives "pic" and "pic.png" gives "pic".
-            int extPosn = fullFilename.IndexOf('.', fullFilename.LastIndexOf(@"\") + 1);
+            int start = fullFilename.LastIndexOf( @"\" );
+            int extPosn = fullFilename.IndexOf('.', start + 1);
             if (extPosn == -1)
                 return "";
-            int start = fullFilename.LastIndexOf( @"\" );
-            if (start == -1)
-                return fullFilename.Substring(0, extPosn);
             return fullFilename.Substring( start + 1, extPosn - start - 1);
         }
 
@@ -640,8 +638,6 @@ namespace zalromex
             if (extPosn == -1)
                 return "";
             int start = fullFilename.LastIndexOfAny(new char[] { '\\', Path.DirectorySeparatorChar });
-            if (start == -1)
-                return fullFilename;
             return fullFilename.Substring(start + 1);
         }
 
