@@ -9,7 +9,3 @@ namespace zalromex.screen_size
         public double Height;
     }
 }
-
-namespace zalromex.falling_type
-{
-}

@@ -10,7 +10,6 @@ using System.Media;
 namespace zalromex
 {
     using screen_size;
-    using falling_type;
 	using upload;
     public partial class frmAutoTool : Form
     {
