@@ -21,16 +21,13 @@ namespace zalromex
 	{
         private void enableControls(bool turnOn)
 		{
-            Control ctrl;
 			foreach (Control control in this.tabGeneral.Controls)
 			{
-				ctrl = (control as Control);
-				ctrl.Enabled = turnOn;
+				control.Enabled = turnOn;
 			}
             foreach (Control control in this.tabPublisher.Controls)
             {
-                ctrl = (control as Control);
-                ctrl.Enabled = turnOn;
+                control.Enabled = turnOn;
             }
 		}
 
@@ -63,10 +60,10 @@ namespace zalromex
 
 		private void startBuild(FileInfo[] settingFiles)
 		{
-			string[] array = null;
-			string text = "";
-			string text2 = "";
-			string text3 = "";
+			string[] settings = null;
+			string appName = "";
+			string packageName = "";
+			string appPath = "";
 			string versionCode = this.getVersionCode();
 			string versionName = this.getVersionName();
             // Each settings file is built once per value; "true" gives the " LWP Free" app and
@@ -80,21 +77,20 @@ namespace zalromex
 			this.pb.Value = 0;
 			this.pb.Minimum = 0;
 			// Each settings file yields two builds (free and full), and each build advances the
-			// bar 4 times here and 6 times in build, so 2 × 10 = 20 steps per file, written as 4 *
-			// 5.
-			this.pb.Maximum = settingFiles.Length * 4 * 5;
+			// bar 4 times here and 6 times in build, so 10 steps per build.
+			this.pb.Maximum = settingFiles.Length * demoValues.Length * 10;
 
-			ArrayList arrayList;
+			ArrayList jFiles;
 			foreach (FileInfo fileInfo in settingFiles)
 			{
                 for (int j = 0; j < demoValues.Length; j++)
                 {
-                    array = readSettingsFile(fileInfo.FullName);
-                    if (demoValues[j].Equals("true")) text = array[0] + " LWP Free";
-                    else if (demoValues[j].Equals("false")) text = array[0] + " LWP";
-                    text2 = getAppPackageName(text);
-                    text3 = getAppArchivePath(text);
-                    createAppArchiveDir(text3);
+                    settings = readSettingsFile(fileInfo.FullName);
+                    if (demoValues[j].Equals("true")) appName = settings[0] + " LWP Free";
+                    else if (demoValues[j].Equals("false")) appName = settings[0] + " LWP";
+                    packageName = getAppPackageName(appName);
+                    appPath = getAppArchivePath(appName);
+                    createAppArchiveDir(appPath);
                     this.log("");
                     this.log("==========");
                     this.log(string.Concat(new object[] {
@@ -102,22 +98,22 @@ namespace zalromex
                                                             buildCount, 
                                                             "\\", settingFiles.Length * demoValues.Length, 
                                                             ")  ", 
-                                                            text
+                                                            appName
                                                         }));
                     this.log("==========");
                     this.log("       -> Preparing images");
-                    this.prepImages(array, text3, fileInfo.FullName);
+                    this.prepImages(settings, appPath, fileInfo.FullName);
                     this.pb.Value += 1;
                     this.log("       -> Copying template");
-                    this.copyTemplate(text, text3, PATH_BUILD_TEMPLATES + "\\" + this.mBuild_TemplateDir);
+                    this.copyTemplate(appName, appPath, PATH_BUILD_TEMPLATES + "\\" + this.mBuild_TemplateDir);
                     // The settings' strings file replaces the template's strings.xml before
                     // refactorTemplate runs, so its %ISDEMO% and %APPNAME% placeholders are filled
                     // in afterwards.
-                    File.Copy(combine(this.mWorking_Dir.FullName, array[7]), combine(text3, "source\\res\\values\\strings.xml"), true);
+                    File.Copy(combine(this.mWorking_Dir.FullName, settings[7]), combine(appPath, "source\\res\\values\\strings.xml"), true);
                     string[] fonts = new string[3];
                     // Each of the three font names must exist in strings.xml, and a matching .ttf
                     // must exist in FONTS_FOLDER, or the build stops with an exception.
-                    XPathDocument stringFile = new XPathDocument(combine(text3, "source\\res\\values\\strings.xml"));
+                    XPathDocument stringFile = new XPathDocument(combine(appPath, "source\\res\\values\\strings.xml"));
                     XPathNavigator nav = stringFile.CreateNavigator();
                     fonts[0] = nav.SelectSingleNode("/resources/string[@name='font_name_streak']").ToString();
                     fonts[1] = nav.SelectSingleNode("/resources/string[@name='font_name_pop']").ToString();
@@ -126,22 +122,22 @@ namespace zalromex
                     stringFile = null;
                     foreach (string font in fonts)
                     {
-                        File.Copy(combine(FONTS_FOLDER, font + ".ttf"), combine(text3, "source\\assets\\fonts\\" + font + ".ttf"), true);
+                        File.Copy(combine(FONTS_FOLDER, font + ".ttf"), combine(appPath, "source\\assets\\fonts\\" + font + ".ttf"), true);
                     }
 
                     this.pb.Value += 1;
                     this.log("       -> Refactoring");
                     // Returns the relocated .java paths, which build passes to javac as the files
                     // to compile.
-                    arrayList = this.refactorTemplate(text, text2, text3, versionCode, versionName, demoValues[j]);
+                    jFiles = this.refactorTemplate(appName, packageName, appPath, versionCode, versionName, demoValues[j]);
                     this.pb.Value += 1;
                     this.log("       -> Copying images");
-                    this.copyImages(text, text3, array);
+                    this.copyImages(appName, appPath, settings);
                     this.pb.Value += 1;
                     this.log("       -> Packaging ");
-                    bool built = this.build(text, text2, text3, arrayList);
+                    bool built = this.build(appName, packageName, appPath, jFiles);
                     this.log("");
-                    this.log((built ? "Completed: " : "Failed: ") + text);
+                    this.log((built ? "Completed: " : "Failed: ") + appName);
                     this.log("==========");
                     buildCount++;
                 }
@@ -316,14 +312,14 @@ namespace zalromex
             // Expects "x,y,width,height"; fewer than four tokens, non-numbers or values outside
             // the Int16 range throw.
             String[] tokens = str.Split(new char[] { ',' });
-            return new System.Drawing.Rectangle((int)Convert.ToInt16(tokens[0]), (int)Convert.ToInt16(tokens[1]), (int)Convert.ToInt16(tokens[2]), (int)Convert.ToInt16(tokens[3]));
+            return new System.Drawing.Rectangle(Convert.ToInt16(tokens[0]), Convert.ToInt16(tokens[1]), Convert.ToInt16(tokens[2]), Convert.ToInt16(tokens[3]));
         }
 
         private System.Drawing.Color getColor(string str)
         {
             // Expects "r,g,b"; FromArgb throws for a component outside 0..255.
             String[] tokens = str.Split(new char[] { ',' });
-            return System.Drawing.Color.FromArgb((int)Convert.ToInt16(tokens[0]), (int)Convert.ToInt16(tokens[1]), (int)Convert.ToInt16(tokens[2]));
+            return System.Drawing.Color.FromArgb(Convert.ToInt16(tokens[0]), Convert.ToInt16(tokens[1]), Convert.ToInt16(tokens[2]));
         }
 
         private void copyImages(string appName, string packagePath, string[] settings)
@@ -413,7 +409,7 @@ namespace zalromex
 		private bool build(string appName, string packageName, string packagePath, System.Collections.ArrayList jFiles)
 		{
 			// Debug mode logs each full command line before it runs.
-			bool @checked = this.chkDebug.Checked;
+			bool debug = this.chkDebug.Checked;
 			using (var pro = new Process())
 			{
                 pro.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
@@ -441,7 +437,7 @@ namespace zalromex
                                                            appSourcePath, 
                                                            "\\gen\""
 				                                       });
-				if (@checked)
+				if (debug)
 				{
 					this.log(string.Concat(new string[] {
                         "\n",
@@ -482,7 +478,7 @@ namespace zalromex
                                                            "\\R.java\" ", 
                                                            flattenUrlArray(jFiles, " ", "\"")
 				                                         });
-				if (@checked)
+				if (debug)
 				{
 					this.log(string.Concat(new string[] {
                         "\n",
@@ -511,7 +507,7 @@ namespace zalromex
 														   combine(appSourcePath, "bin"), 
 														   "\""
 				                                         });
-				if (@checked)
+				if (debug)
 				{
 					this.log(string.Concat(new string[] {
                         "\n",
@@ -530,19 +526,19 @@ namespace zalromex
 				pro.WaitForExit();
 				if (pro.ExitCode != 0) { this.log("ERROR -> exit code " + pro.ExitCode + " " + errors.Result); return false; }
 				this.pb.Value += 1;
-				string text2 = combine(packagePath, appName + "_unsigned.apk");
+				string apkFilePath = combine(packagePath, appName + "_unsigned.apk");
                 this.log("              -> Generating un-signed apk");
 				pro.StartInfo.FileName = combine(this.mAndroid_SDK_Dir.FullName, "tools\\apkbuilder.bat");
 				arguments = string.Concat(new string[] {
 														   "\"", 
-														   text2, 
+														   apkFilePath, 
 														   "\" -u -z \"", 
                                                            combine(appSourcePath, "bin\\resources.ap_"), 
                                                            "\" -f \"", 
                                                            combine(appSourcePath, "bin\\classes.dex"), 
                                                            "\""
 				                                         });
-				if (@checked)
+				if (debug)
 				{
 					this.log(string.Concat(new string[] {
                         "\n",
@@ -563,23 +559,23 @@ namespace zalromex
 				this.pb.Value += 1;
 				// Signing writes the unaligned apk; zipalign must run after jarsigner because signing
 				// rewrites the archive.
-				string text3 = combine(packagePath, appName + "unaligned.apk");
-				string text4 = this.mBuild_Keyname.Substring(1, 2).Equals(@":\") || this.mBuild_Keyname.StartsWith("/") ? this.mBuild_Keyname : combine(Application.StartupPath, this.mBuild_Keyname);
+				string signedAndroidPackageFilePath = combine(packagePath, appName + "unaligned.apk");
+				string keystorePath = this.mBuild_Keyname.Substring(1, 2).Equals(@":\") || this.mBuild_Keyname.StartsWith("/") ? this.mBuild_Keyname : combine(Application.StartupPath, this.mBuild_Keyname);
 				this.log("              -> Signing");
 				pro.StartInfo.FileName = combine(this.mJDK_Dir.FullName, "bin\\jarsigner.exe");
 				arguments = string.Concat(new string[] {
 														   "-keystore \"", 
-														   text4, 
+														   keystorePath, 
 														   "\" -storepass ", 
 														   quoteArgument(this.mPass), 
 														   " -signedjar \"", 
-														   text3, 
+														   signedAndroidPackageFilePath, 
 														   "\" \"", 
-														   text2, 
+														   apkFilePath, 
 														   "\" ", 
 														   quoteArgument(this.mAlias)
 				                                         });
-				if (@checked)
+				if (debug)
 				{
 					this.log(string.Concat(new string[] {
                         "\n",
@@ -593,23 +589,22 @@ namespace zalromex
 				pro.Start();
 				streamReader.Dispose();
 				streamReader = pro.StandardError;
-				StreamReader streamReader2 = pro.StandardOutput;
 				errors = streamReader.ReadToEndAsync();
-				streamReader2.ReadToEnd();
+				pro.StandardOutput.ReadToEnd();
 				pro.WaitForExit();
 				if (pro.ExitCode != 0) { this.log("ERROR -> exit code " + pro.ExitCode + " " + errors.Result); return false; }
 				this.pb.Value += 1;
-				string str = combine(packagePath, appName + ".apk");
+				string zippedAndroidPackageFilePath = combine(packagePath, appName + ".apk");
                 this.log("              -> Aligning");
 				pro.StartInfo.FileName = combine(this.mAndroid_SDK_Dir.FullName, "tools\\zipalign.exe");
 				arguments = string.Concat(new string[] {
 														   "-f 4 \"", 
-														   text3, 
+														   signedAndroidPackageFilePath, 
 														   "\" \"", 
-														   str, 
+														   zippedAndroidPackageFilePath, 
 														   "\""
 				                                         });
-				if (@checked)
+				if (debug)
 				{
 					this.log(string.Concat(new string[] {
                         "\n",
@@ -629,8 +624,8 @@ namespace zalromex
 				if (pro.ExitCode != 0) { this.log("ERROR -> exit code " + pro.ExitCode + " " + errors.Result); return false; }
 				this.pb.Value += 1;
 				// Only the final aligned apk is kept; both intermediate apks are removed.
-				File.Delete(text3);
-				File.Delete(text2);
+				File.Delete(signedAndroidPackageFilePath);
+				File.Delete(apkFilePath);
 				return true;
 			}
 		}
@@ -652,40 +647,40 @@ namespace zalromex
 
         private ArrayList refactorTemplate(string appName, string packageName, string packagePath, string versionCode, string versionName, string isDemo)
 		{
-			ArrayList arrayList = new ArrayList();
-			string text = combine(packagePath, "source");
-			if (!Directory.Exists(text))
+			ArrayList jFiles = new ArrayList();
+			string appSourcePath = combine(packagePath, "source");
+			if (!Directory.Exists(appSourcePath))
 			{
 				MessageBox.Show("Archive directory does not exist + '" + PATH_ARCHIVE + "'. Check Application Settings", "Error");
 			}
 			else
 			{
-				DirectoryInfo directoryInfo = new DirectoryInfo(text);
-				DirectoryInfo directoryInfo2 = new DirectoryInfo(combine(text, "src"));
+				DirectoryInfo appSourceDir = new DirectoryInfo(appSourcePath);
+				DirectoryInfo srcDir = new DirectoryInfo(combine(appSourcePath, "src"));
                 // Placeholders are replaced while the .java files still sit directly in src; they
                 // are then moved into the folder path matching the package.
-                foreach (FileInfo fileInfo in directoryInfo2.GetFiles("*.java"))
+                foreach (FileInfo fileInfo in srcDir.GetFiles("*.java"))
 				{
 					ReplaceInFile(fileInfo.FullName, "%PACKAGE%", packageName);
 				}
-                ReplaceInFile(combine(text, "AndroidManifest.xml"), "%PACKAGE%", packageName);
-                ReplaceInFile(combine(text, "AndroidManifest.xml"), "%VERSION_CODE%", versionCode);
-                ReplaceInFile(combine(text, "AndroidManifest.xml"), "%VERSION_NAME%", versionName);
-                ReplaceInFile(combine(text, "res\\values\\strings.xml"), "%ISDEMO%", isDemo);
-                ReplaceInFile(combine(text, "res\\values\\strings.xml"), "%APPNAME%", appName);
-                ReplaceInFile(combine(text, "res\\xml\\lwp_resource.xml"), "%PACKAGE%", packageName);
+                ReplaceInFile(combine(appSourcePath, "AndroidManifest.xml"), "%PACKAGE%", packageName);
+                ReplaceInFile(combine(appSourcePath, "AndroidManifest.xml"), "%VERSION_CODE%", versionCode);
+                ReplaceInFile(combine(appSourcePath, "AndroidManifest.xml"), "%VERSION_NAME%", versionName);
+                ReplaceInFile(combine(appSourcePath, "res\\values\\strings.xml"), "%ISDEMO%", isDemo);
+                ReplaceInFile(combine(appSourcePath, "res\\values\\strings.xml"), "%APPNAME%", appName);
+                ReplaceInFile(combine(appSourcePath, "res\\xml\\lwp_resource.xml"), "%PACKAGE%", packageName);
 
 				// e.g. package com.a.b gives src\com\a\b.
-				string text2 = "src\\" + packageName.Replace(".", "\\");
-				directoryInfo.CreateSubdirectory(text2);
-                foreach (FileInfo fileInfo in directoryInfo2.GetFiles("*.java"))
+				string packageFolder = "src\\" + packageName.Replace(".", "\\");
+				appSourceDir.CreateSubdirectory(packageFolder);
+                foreach (FileInfo fileInfo in srcDir.GetFiles("*.java"))
 				{
-					File.Copy(fileInfo.FullName, combine(text, text2 + "\\" + fileInfo.Name), true);
-					arrayList.Add(combine(text, text2 + "\\" + fileInfo.Name));
+					File.Copy(fileInfo.FullName, combine(appSourcePath, packageFolder + "\\" + fileInfo.Name), true);
+					jFiles.Add(combine(appSourcePath, packageFolder + "\\" + fileInfo.Name));
 					fileInfo.Delete();
 				}
 			}
-			return arrayList;
+			return jFiles;
 		}
 
 		private void createProjectTree()
@@ -694,56 +689,55 @@ namespace zalromex
 			{
 				treeNode.Remove();
 			}
-			TreeNode treeNode2 = new TreeNode();
-			treeNode2.Name = this.mWorking_Dir.FullName;
-			treeNode2.Text = "Work Folder";
-			treeNode2.ForeColor = this.COLOR_BLUE;
-			this.tree.Nodes.Add(treeNode2);
-			TreeNode treeNode3 = treeNode2;
-			string text = "";
-			string[] array = null;
-			string text2 = "";
+			TreeNode node = new TreeNode();
+			node.Name = this.mWorking_Dir.FullName;
+			node.Text = "Work Folder";
+			node.ForeColor = this.COLOR_BLUE;
+			this.tree.Nodes.Add(node);
+			TreeNode rootNode = node;
+			string settingsFile = "";
+			string[] settings = null;
+			string nodeText = "";
 			Color foreColor = this.COLOR_GRAY;
 			foreach (FileInfo fileInfo in this.mWorking_Dir.GetFiles("*.jpg"))
 			{
 				// A picture's settings file is found by name: foo.jpg pairs with foo_settings.txt.
-				text = combine(this.mWorking_Dir.FullName, upToLast(fileInfo.Name, ".") + "_settings.txt");
-				array = null;
-				if (File.Exists(text))
+				settingsFile = combine(this.mWorking_Dir.FullName, upToLast(fileInfo.Name, ".") + "_settings.txt");
+				settings = null;
+				if (File.Exists(settingsFile))
 				{
-					array = readSettingsFile(text);
-					if (array != null)
+					settings = readSettingsFile(settingsFile);
+					if (settings != null)
 					{
-						text2 = array[0];
+						nodeText = settings[0];
 						// Orange marks a project with readable settings; green overrides it once
 						// either apk exists.
 						foreColor = System.Drawing.Color.FromArgb(237, 157, 19);
 					}
-                    string[] arrayA;
-                    arrayA = getApks(text2);
-                    if (!arrayA[0].Equals("") || !arrayA[1].Equals("")) foreColor = Color.FromArgb(96, 184, 14);
+                    string[] apks = getApks(nodeText);
+                    if (!apks[0].Equals("") || !apks[1].Equals("")) foreColor = Color.FromArgb(96, 184, 14);
 				}
 				else
 				{
-					text2 = fileInfo.Name;
+					nodeText = fileInfo.Name;
 					foreColor = this.COLOR_GRAY;
 				}
-                treeNode2 = new TreeNode();
-                treeNode2.Name = fileInfo.FullName;
-                treeNode2.Text = text2;
-                treeNode2.ForeColor = foreColor;
-                this.tree.Nodes[0].Nodes.Add(treeNode2);
-				if (treeNode2.Name.Equals(this.mSelectedProjectName))
+                node = new TreeNode();
+                node.Name = fileInfo.FullName;
+                node.Text = nodeText;
+                node.ForeColor = foreColor;
+                this.tree.Nodes[0].Nodes.Add(node);
+				if (node.Name.Equals(this.mSelectedProjectName))
 				{
-					treeNode2.BackColor = this.COLOR_SELECTED_NODE_BG;
-					this.mSelectedNodeForecolor = treeNode2.ForeColor;
-					treeNode2.ForeColor = System.Drawing.Color.White;
+					node.BackColor = this.COLOR_SELECTED_NODE_BG;
+					this.mSelectedNodeForecolor = node.ForeColor;
+					node.ForeColor = System.Drawing.Color.White;
 				}
 				// Reset so a later picture without valid settings does not inherit this label.
-				text2 = "";
+				nodeText = "";
 			}
 			this.tree.Nodes[0].Expand();
-			treeNode3.Text = "Work Folder (" + this.tree.Nodes[0].Nodes.Count + ")";
+			rootNode.Text = "Work Folder (" + this.tree.Nodes[0].Nodes.Count + ")";
 			this.lblCheckedCount.Text = "Checked: 0";
 		}
 
@@ -756,12 +750,11 @@ namespace zalromex
 			try
 			{
 				string[] directories = Directory.GetDirectories(strDir);
-				string[] array = directories;
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < directories.Length; i++)
 				{
-					string text = array[i];
-					this.mDirArray.Add(text);
-					this.getDirs(text);
+					string directory = directories[i];
+					this.mDirArray.Add(directory);
+					this.getDirs(directory);
 				}
 			}
 			catch
@@ -787,22 +780,22 @@ namespace zalromex
 		{
 			int width = imgToResize.Width;
 			int height = imgToResize.Height;
-			float num = 0f;
-			float num2 = 0f;
-			float num3 = 0f;
+			float ratio = 0f;
+			float ratioWidth = 0f;
+			float ratioHeight = 0f;
 			if (width <= size.Width && height <= size.Height) return imgToResize;
-            num2 = (float)size.Width / (float)width;
-            num3 = (float)size.Height / (float)height;
+            ratioWidth = (float)size.Width / (float)width;
+            ratioHeight = (float)size.Height / (float)height;
 				
-			if (num3 < num2) num = num3;
-			else num = num2;
+			if (ratioHeight < ratioWidth) ratio = ratioHeight;
+			else ratio = ratioWidth;
 			
-            int num4 = (int)((float)width * num);
-			int num5 = (int)((float)height * num);
-			Bitmap bitmap = new Bitmap(num4, num5);
+            int newWidth = (int)((float)width * ratio);
+			int newHeight = (int)((float)height * ratio);
+			Bitmap bitmap = new Bitmap(newWidth, newHeight);
 			Graphics graphics = Graphics.FromImage(bitmap);
 			graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
-			graphics.DrawImage(imgToResize, 0, 0, num4, num5);
+			graphics.DrawImage(imgToResize, 0, 0, newWidth, newHeight);
 			graphics.Dispose();
 			return bitmap;
 		}
