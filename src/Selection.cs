@@ -130,7 +130,7 @@ namespace zalromex
         public Rectangle getActualRect(Rectangle rect)
         {
             float ratio = (float)mRelImg.Width / (float)mImage.Width;
-            return new Rectangle((int)Convert.ToInt16(Math.Floor((double)(rect.Left / ratio))), (int)Convert.ToInt16(Math.Floor((double)(rect.Top / ratio))), (int)Convert.ToInt16(Math.Floor((double)(rect.Width / ratio))), (int)Convert.ToInt16(Math.Floor((double)(rect.Height / ratio))));
+            return new Rectangle(Convert.ToInt16(Math.Floor(rect.Left / ratio)), Convert.ToInt16(Math.Floor(rect.Top / ratio)), Convert.ToInt16(Math.Floor(rect.Width / ratio)), Convert.ToInt16(Math.Floor(rect.Height / ratio)));
         }
 
         public Rectangle getRelRect(Rectangle rect)
@@ -138,7 +138,7 @@ namespace zalromex
             // Full-image to preview pixels, the inverse of getActualRect but rounded rather than
             // floored.
             float ratio = (float)mRelImg.Width / (float)mImage.Width;
-            return new Rectangle((int)Convert.ToInt16(Math.Round((double)(rect.Left * ratio),0)), (int)Convert.ToInt16(Math.Round((double)(rect.Top * ratio))), (int)Convert.ToInt16(Math.Round((double)(rect.Width * ratio))), (int)Convert.ToInt16(Math.Round((double)(rect.Height * ratio))));
+            return new Rectangle(Convert.ToInt16(Math.Round(rect.Left * ratio,0)), Convert.ToInt16(Math.Round(rect.Top * ratio)), Convert.ToInt16(Math.Round(rect.Width * ratio)), Convert.ToInt16(Math.Round(rect.Height * ratio)));
         }
 
         /// <summary>
@@ -184,7 +184,7 @@ namespace zalromex
             }
 
             // The top is halved, so the box starts at half the computed vertical offset.
-            sel = new Rectangle(wx, (int)Convert.ToInt16(Math.Floor((decimal)wy / 2)), imgRelWidth, imgRelHeight);
+            sel = new Rectangle(wx, Convert.ToInt16(Math.Floor((decimal)wy / 2)), imgRelWidth, imgRelHeight);
             return sel;
         }
 

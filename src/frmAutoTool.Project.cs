@@ -583,7 +583,7 @@ namespace zalromex
             int origWidth = originalImage.Width;
             int origHeight = originalImage.Height;
             double aspectRatio = ((double)origWidth / origHeight);
-            double WallpaperWidthHeightRatio = ((double)1.125);
+            double WallpaperWidthHeightRatio = mRATIO_HD;
             double phoneAspectRatio = 1.3333333333333333;
             Size sizeResult = new Size(origWidth, origHeight);
 

@@ -777,7 +777,7 @@ namespace zalromex
                 try
                 {
                     // Any control that is not a TextBox fails the cast and is skipped.
-                    textBox = (TextBox)(object)c;
+                    textBox = (TextBox)c;
                 }
                 catch
                 {
@@ -826,7 +826,7 @@ namespace zalromex
                 textBox = null;
                 try
                 {
-                    textBox = (TextBox)(object)c;
+                    textBox = (TextBox)c;
                 }
                 catch
                 {

@@ -69,12 +69,12 @@ namespace zalromex
 
 
 		/// <summary>
-		/// Half the width of each target resolution, truncated to int by the cast. Field
+		/// Half the width of each target resolution, in whole pixels. Field
 		/// initializers run before the constructor body, so these are set before
 		/// InitializeComponent.
 		/// </summary>
-		private int mSCREEN_WIDTH_HD = (int)(mRESOLUTION_HD.Width / 2);
-		private int mSCREEN_WIDTH_MD = (int)(mRESOLUTION_MD.Width / 2);
+		private int mSCREEN_WIDTH_HD = mRESOLUTION_HD.Width / 2;
+		private int mSCREEN_WIDTH_MD = mRESOLUTION_MD.Width / 2;
 
 
 		/// <summary>
