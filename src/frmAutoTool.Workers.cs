@@ -141,7 +141,7 @@ namespace zalromex
                     createAppArchiveDir(appPath);
 
                     buildReport = log(buildReport, "=========");
-                    buildReport = log(buildReport, "Building: (" + buildCount + @"\" + configedFilesList.Length * 2 + ")  " + appName);
+                    buildReport = log(buildReport, "Building: (" + buildCount + @"\" + configedFilesList.Length * isFree.Length + ")  " + appName);
                     buildReport = log(buildReport, "=========");
                     buildReport = log(buildReport, "       -> Preparing images");
 
@@ -227,7 +227,7 @@ namespace zalromex
             {
                 p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                 string args;
-                string templateAndroidResDir = combine(packagePath, "source");
+                string appSourcePath = combine(packagePath, "source");
 
                 p.StartInfo.UseShellExecute = false;
                 p.StartInfo.RedirectStandardOutput = true;
@@ -240,7 +240,7 @@ namespace zalromex
                 p.StartInfo.FileName = combine(mAndroid_SDK_Dir.FullName, @"platform-tools\aapt.exe");
                 // -m with -J writes R.java under gen\<package path>. The javac step below names that
                 // file directly, so both steps must agree on the package name.
-                args = "package -f -M \"" + templateAndroidResDir + @"\AndroidManifest.xml"" -F """ + templateAndroidResDir + @"\bin\resources.ap_"" -I """ + mAndroid_SDK_Dir.FullName + @"\platforms\android-7\android.jar"" -S """ + templateAndroidResDir + @"\res"" -A """ + templateAndroidResDir + @"\assets"" -m -J """ + templateAndroidResDir + @"\gen""";
+                args = "package -f -M \"" + appSourcePath + @"\AndroidManifest.xml"" -F """ + appSourcePath + @"\bin\resources.ap_"" -I """ + mAndroid_SDK_Dir.FullName + @"\platforms\android-7\android.jar"" -S """ + appSourcePath + @"\res"" -A """ + appSourcePath + @"\assets"" -m -J """ + appSourcePath + @"\gen""";
                 p.StartInfo.Arguments = args;
                 p.Start();
                 StreamReader errorReader = p.StandardError;
@@ -258,7 +258,7 @@ namespace zalromex
                 p.StartInfo.FileName = combine(mJDK_Dir.FullName, @"bin\javac.exe");
                 // The source path holds both src and gen, joined by ';'. -target 1.6 and the android-7
                 // boot classpath must match the platform jar that aapt used.
-                args = "-d \"" + templateAndroidResDir + @"\bin"" -classpath """ + templateAndroidResDir + @"\bin"" -sourcepath """ + templateAndroidResDir + @"\src"";"""+ templateAndroidResDir + @"\gen"" -target 1.6 -bootclasspath """ + mAndroid_SDK_Dir.FullName + @"\platforms\android-7\android.jar"" """ + combine(templateAndroidResDir, @"\gen\" + packageName.Replace(".", @"\")) + @"\R.java"" " + flattenUrlArray(jFiles, " ", "\"");
+                args = "-d \"" + appSourcePath + @"\bin"" -classpath """ + appSourcePath + @"\bin"" -sourcepath """ + appSourcePath + @"\src"";"""+ appSourcePath + @"\gen"" -target 1.6 -bootclasspath """ + mAndroid_SDK_Dir.FullName + @"\platforms\android-7\android.jar"" """ + combine(appSourcePath, @"\gen\" + packageName.Replace(".", @"\")) + @"\R.java"" " + flattenUrlArray(jFiles, " ", "\"");
                 p.StartInfo.Arguments = args;
                 p.Start();
                 errorReader.Dispose();
@@ -277,7 +277,7 @@ namespace zalromex
                 p.StartInfo.FileName = combine(mJDK_Dir.FullName, @"bin\java.exe");
                 // dx reads every class under bin, so whatever javac left there from this build goes
                 // into classes.dex.
-                args = "-jar \"" + combine(mAndroid_SDK_Dir.FullName, @"platform-tools\lib\dx.jar") + "\" --dex --output=\"" + combine(templateAndroidResDir, @"bin\classes.dex") + "\" \"" + combine(templateAndroidResDir, @"bin") + "\"";
+                args = "-jar \"" + combine(mAndroid_SDK_Dir.FullName, @"platform-tools\lib\dx.jar") + "\" --dex --output=\"" + combine(appSourcePath, @"bin\classes.dex") + "\" \"" + combine(appSourcePath, @"bin") + "\"";
                 p.StartInfo.Arguments = args;
                 p.Start();
                 errorReader.Dispose();
@@ -292,7 +292,7 @@ namespace zalromex
                 string apkFilePath = combine(packagePath, appName + "_unsigned.apk");
                 buildReport = log(buildReport, "              -> Generating un-signed apk");
                 p.StartInfo.FileName = combine(mAndroid_SDK_Dir.FullName, @"tools\apkbuilder.bat");
-                args = "\"" + apkFilePath + "\" -u -z \"" + combine(templateAndroidResDir, @"bin\resources.ap_") + "\" -f \"" + combine(templateAndroidResDir, @"bin\classes.dex") + "\"";
+                args = "\"" + apkFilePath + "\" -u -z \"" + combine(appSourcePath, @"bin\resources.ap_") + "\" -f \"" + combine(appSourcePath, @"bin\classes.dex") + "\"";
                 p.StartInfo.Arguments = args;
                 // -u .. create unsigned output
                 // -z .. path to resources, *.ap_
@@ -327,16 +327,14 @@ namespace zalromex
                 p.Start();
                 errorReader.Dispose();
                 errorReader = p.StandardError;
-                StreamReader readObj = p.StandardOutput;
                 errors = errorReader.ReadToEndAsync();
-                readObj.ReadToEnd();
+                p.StandardOutput.ReadToEnd();
                 p.WaitForExit();
                 buildReport = logError(buildReport, errors.Result);
                 if (p.ExitCode != 0) return logError(buildReport, "exit code " + p.ExitCode);
 
                 //Zip align - A zip align utlity makes data access more efficient on Android and must be run after signing
-                string fileName3 = appName + ".apk";
-                string zippedAndroidPackageFilePath = combine(packagePath, fileName3);
+                string zippedAndroidPackageFilePath = combine(packagePath, appName + ".apk");
                 buildReport = log(buildReport, "              -> Aligning");
                 p.StartInfo.FileName = combine(mAndroid_SDK_Dir.FullName, @"tools\zipalign.exe");
                 // Alignment has to run on the signed file, because signing rewrites the archive and
