@@ -71,7 +71,7 @@ namespace zalromex
             string[] demoValues = {"true", "false"};
             int buildCount = 1;
 
-			this.tabControl2.SelectedIndex = 3;
+			this.tabsGeneral.SelectedIndex = 3;
 			this.txtLog.Text = "";
 			this.log("=====  Started  =====");
 			this.pb.Value = 0;
@@ -845,7 +845,7 @@ namespace zalromex
 				{
 					this.tree.SelectedNode = nodeAt;
 					string[] apks = this.getApks(nodeAt.Text);
-					this.m_InstallAkpPaths = apks;
+					this.m_InstallApkPaths = apks;
 					this.menuInstall.Items["menuInstallFull"].Enabled = !apks[0].Equals("");
                     this.menuInstall.Items["menuInstallFree"].Enabled = !apks[1].Equals("");
 					this.menuInstall.Show(this.tree, e.X, e.Y);

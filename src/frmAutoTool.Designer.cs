@@ -19,13 +19,13 @@ namespace zalromex
             this.tree = new System.Windows.Forms.TreeView();
             this.lblCheckedCount = new System.Windows.Forms.Label();
             this.btnRefresh = new System.Windows.Forms.Button();
-            this.button3 = new System.Windows.Forms.Button();
+            this.btnOpenWorkFolder = new System.Windows.Forms.Button();
             this.btnBuild = new System.Windows.Forms.Button();
             this.btnBuildChecked = new System.Windows.Forms.Button();
             this.btnViewArchive = new System.Windows.Forms.Button();
             this.pb = new System.Windows.Forms.ProgressBar();
             this.lblBackgroundWorkerPrompt = new System.Windows.Forms.Label();
-            this.tabControl2 = new System.Windows.Forms.TabControl();
+            this.tabsGeneral = new System.Windows.Forms.TabControl();
             this.tabPreview = new System.Windows.Forms.TabPage();
             this.tabConfig = new System.Windows.Forms.TabPage();
             this.tabBuild = new System.Windows.Forms.TabPage();
@@ -119,7 +119,7 @@ namespace zalromex
             this.pbFontPreview_Counter = new System.Windows.Forms.PictureBox();
             this.btnRefreshFonts = new System.Windows.Forms.Button();
             this.label11 = new System.Windows.Forms.Label();
-            this.cmbTemplates = new System.Windows.Forms.ComboBox();
+            this.cmbBuildCompany = new System.Windows.Forms.ComboBox();
             this.label7 = new System.Windows.Forms.Label();
             this.txtVersionCode = new System.Windows.Forms.TextBox();
             this.label10 = new System.Windows.Forms.Label();
@@ -213,7 +213,7 @@ namespace zalromex
             this.tabPublisher.SuspendLayout();
             this.tabTools1.SuspendLayout();
             this.tabAbout.SuspendLayout();
-            this.tabControl2.SuspendLayout();
+            this.tabsGeneral.SuspendLayout();
             this.tabPreview.SuspendLayout();
             this.tabConfig.SuspendLayout();
             this.tabBuild.SuspendLayout();
@@ -265,13 +265,13 @@ namespace zalromex
             // 
             // tabGeneral
             // 
-            this.tabGeneral.Controls.Add(this.tabControl2);
+            this.tabGeneral.Controls.Add(this.tabsGeneral);
             this.tabGeneral.Controls.Add(this.lblBackgroundWorkerPrompt);
             this.tabGeneral.Controls.Add(this.pb);
             this.tabGeneral.Controls.Add(this.btnViewArchive);
             this.tabGeneral.Controls.Add(this.btnBuildChecked);
             this.tabGeneral.Controls.Add(this.btnBuild);
-            this.tabGeneral.Controls.Add(this.button3);
+            this.tabGeneral.Controls.Add(this.btnOpenWorkFolder);
             this.tabGeneral.Controls.Add(this.btnRefresh);
             this.tabGeneral.Controls.Add(this.lblCheckedCount);
             this.tabGeneral.Controls.Add(this.tree);
@@ -347,15 +347,15 @@ namespace zalromex
             this.btnRefresh.UseVisualStyleBackColor = true;
             this.btnRefresh.Click += new System.EventHandler(this.btnRefresh_Click);
             // 
-            // button3
+            // btnOpenWorkFolder
             // 
-            this.button3.Location = new System.Drawing.Point(129, 550);
-            this.button3.Name = "button3";
-            this.button3.Size = new System.Drawing.Size(117, 23);
-            this.button3.TabIndex = 3;
-            this.button3.Text = "Work Folder";
-            this.button3.UseVisualStyleBackColor = true;
-            this.button3.Click += new System.EventHandler(this.button3_Click);
+            this.btnOpenWorkFolder.Location = new System.Drawing.Point(129, 550);
+            this.btnOpenWorkFolder.Name = "btnOpenWorkFolder";
+            this.btnOpenWorkFolder.Size = new System.Drawing.Size(117, 23);
+            this.btnOpenWorkFolder.TabIndex = 3;
+            this.btnOpenWorkFolder.Text = "Work Folder";
+            this.btnOpenWorkFolder.UseVisualStyleBackColor = true;
+            this.btnOpenWorkFolder.Click += new System.EventHandler(this.btnOpenWorkFolder_Click);
             // 
             // btnBuild
             // 
@@ -406,18 +406,18 @@ namespace zalromex
             this.lblBackgroundWorkerPrompt.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.lblBackgroundWorkerPrompt.Visible = false;
             // 
-            // tabControl2
+            // tabsGeneral
             // 
-            this.tabControl2.Controls.Add(this.tabPreview);
-            this.tabControl2.Controls.Add(this.tabConfig);
-            this.tabControl2.Controls.Add(this.tabBuild);
-            this.tabControl2.Controls.Add(this.tabLog);
-            this.tabControl2.Location = new System.Drawing.Point(252, 6);
-            this.tabControl2.Name = "tabControl2";
-            this.tabControl2.SelectedIndex = 0;
-            this.tabControl2.Size = new System.Drawing.Size(838, 662);
-            this.tabControl2.TabIndex = 9;
-            this.tabControl2.SelectedIndexChanged += new System.EventHandler(this.tabControl2_TabIndexChanged);
+            this.tabsGeneral.Controls.Add(this.tabPreview);
+            this.tabsGeneral.Controls.Add(this.tabConfig);
+            this.tabsGeneral.Controls.Add(this.tabBuild);
+            this.tabsGeneral.Controls.Add(this.tabLog);
+            this.tabsGeneral.Location = new System.Drawing.Point(252, 6);
+            this.tabsGeneral.Name = "tabsGeneral";
+            this.tabsGeneral.SelectedIndex = 0;
+            this.tabsGeneral.Size = new System.Drawing.Size(838, 662);
+            this.tabsGeneral.TabIndex = 9;
+            this.tabsGeneral.SelectedIndexChanged += new System.EventHandler(this.tabsGeneral_SelectedIndexChanged);
             // 
             // tabPreview
             // 
@@ -455,7 +455,7 @@ namespace zalromex
             this.tabBuild.Controls.Add(this.label10);
             this.tabBuild.Controls.Add(this.txtVersionCode);
             this.tabBuild.Controls.Add(this.label7);
-            this.tabBuild.Controls.Add(this.cmbTemplates);
+            this.tabBuild.Controls.Add(this.cmbBuildCompany);
             this.tabBuild.Controls.Add(this.label11);
             this.tabBuild.Location = new System.Drawing.Point(4, 22);
             this.tabBuild.Name = "tabBuild";
@@ -716,7 +716,7 @@ namespace zalromex
             this.tabConfigTabs.Size = new System.Drawing.Size(818, 594);
             this.tabConfigTabs.TabIndex = 3;
             this.tabConfigTabs.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.tabConfigTabs_DrawItem);
-            this.tabConfigTabs.SelectedIndexChanged += new System.EventHandler(this.tabConfigTabs_TabIndexChanged);
+            this.tabConfigTabs.SelectedIndexChanged += new System.EventHandler(this.tabConfigTabs_SelectedIndexChanged);
             // 
             // tabItems
             // 
@@ -1418,15 +1418,15 @@ namespace zalromex
             this.label11.TabIndex = 0;
             this.label11.Text = "Company:";
             // 
-            // cmbTemplates
+            // cmbBuildCompany
             // 
-            this.cmbTemplates.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cmbTemplates.FormattingEnabled = true;
-            this.cmbTemplates.Location = new System.Drawing.Point(100, 6);
-            this.cmbTemplates.Name = "cmbTemplates";
-            this.cmbTemplates.Size = new System.Drawing.Size(250, 21);
-            this.cmbTemplates.TabIndex = 1;
-            this.cmbTemplates.SelectedIndexChanged += new System.EventHandler(this.cmbTemplates_SelectedIndexChanged);
+            this.cmbBuildCompany.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbBuildCompany.FormattingEnabled = true;
+            this.cmbBuildCompany.Location = new System.Drawing.Point(100, 6);
+            this.cmbBuildCompany.Name = "cmbBuildCompany";
+            this.cmbBuildCompany.Size = new System.Drawing.Size(250, 21);
+            this.cmbBuildCompany.TabIndex = 1;
+            this.cmbBuildCompany.SelectedIndexChanged += new System.EventHandler(this.cmbBuildCompany_SelectedIndexChanged);
             // 
             // label7
             // 
@@ -2271,7 +2271,7 @@ namespace zalromex
             this.tabConfig.PerformLayout();
             this.tabPreview.ResumeLayout(false);
             this.tabPreview.PerformLayout();
-            this.tabControl2.ResumeLayout(false);
+            this.tabsGeneral.ResumeLayout(false);
             this.tabAbout.ResumeLayout(false);
             this.tabAbout.PerformLayout();
             this.tabTools1.ResumeLayout(false);

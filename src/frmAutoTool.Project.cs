@@ -270,7 +270,7 @@ namespace zalromex
         {
             if (tree.SelectedNode.Level == 1)
             {
-                tabControl2.SelectedIndex = 0;
+                tabsGeneral.SelectedIndex = 0;
                 string[] selectedNodeSettingsArray = new string[0];
 
                 mCurNode = tree.SelectedNode;
@@ -652,7 +652,7 @@ namespace zalromex
 
         private bool PromptForPass()
         {
-            m_splashScreen.Company = mCompanies.getPart(cmbTemplates.SelectedIndex, 0);
+            m_splashScreen.Company = mCompanies.getPart(cmbBuildCompany.SelectedIndex, 0);
             m_splashScreen.NameVersion = txtVersionName1.Text + "." + txtVersionName2.Text;
             m_splashScreen.CodeVersion = txtVersionCode.Text;
             m_splashScreen.Password = mPass;
@@ -844,7 +844,7 @@ namespace zalromex
         #endregion
 
         #region Control Events
-        private void button3_Click(object sender, EventArgs e)
+        private void btnOpenWorkFolder_Click(object sender, EventArgs e)
         {
             if(Directory.Exists(mWorking_Dir.FullName))
             { Process.Start("explorer.exe", "\"" + mWorking_Dir.FullName + "\""); }

@@ -441,14 +441,14 @@ namespace zalromex
 
         private void menuInstallFull_Click(object sender, EventArgs e)
         {
-            string path = m_InstallAkpPaths[0];
+            string path = m_InstallApkPaths[0];
             if (!path.Equals(""))
                 installApkToAvd(path);
         }
 
         private void menuInstallFree_Click(object sender, EventArgs e)
         {
-            string path = m_InstallAkpPaths[1];
+            string path = m_InstallApkPaths[1];
             if (!path.Equals(""))
                 installApkToAvd(path);
         }
@@ -714,7 +714,7 @@ namespace zalromex
             else if (wasEditingCompanyData)
                 MessageBox.Show("Saved changes successfully.", "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
-            populateCombo(cmbTemplates, mCompanies .getColumn(2), mCompanies .getColumn(0), 0);
+            populateCombo(cmbBuildCompany, mCompanies .getColumn(2), mCompanies .getColumn(0), 0);
         }
 
         private void lstCompanies_SelectedIndexChanged(object sender, EventArgs e)
@@ -904,7 +904,7 @@ namespace zalromex
             }
         }
 
-        private void cmbTemplates_SelectedIndexChanged(object sender, EventArgs e)
+        private void cmbBuildCompany_SelectedIndexChanged(object sender, EventArgs e)
         {
             setBuildOptions();
         }

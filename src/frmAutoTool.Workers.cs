@@ -749,9 +749,9 @@ namespace zalromex
             cmbCounterFont.SelectedIndex = getIndexFromName(cmbCounterFont, c);
         }
 
-        private void tabControl2_TabIndexChanged(object sender, EventArgs e)
+        private void tabsGeneral_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (tabControl2.SelectedIndex == 1)
+            if (tabsGeneral.SelectedIndex == 1)
             {
                 Console.Write("HEHEHE");
                 drawFontPreview("action");
@@ -760,7 +760,7 @@ namespace zalromex
             }
         }
 
-        private void tabConfigTabs_TabIndexChanged(object sender, EventArgs e)
+        private void tabConfigTabs_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (tabConfigTabs.SelectedIndex == 2)
             {

@@ -134,7 +134,7 @@ namespace zalromex
 		 DelimitReader mCompanies;
 		
 		/// <summary>
-		/// Cached values for the company selected in cmbTemplates, filled by setBuildOptions. They
+		/// Cached values for the company selected in cmbBuildCompany, filled by setBuildOptions. They
 		/// keep their old values when the selection is cleared, so check mIsCompanySelected before
 		/// using them.
 		/// </summary>
@@ -202,7 +202,7 @@ namespace zalromex
         /// Two slots, one path each for the two install variants offered by menuInstall (full and
         /// free).
         /// </summary>
-        string[]    m_InstallAkpPaths = new string[] { "", "" };
+        string[]    m_InstallApkPaths = new string[] { "", "" };
         private System.ComponentModel.IContainer components = null;
 
         private frmAutoTool.TARGET path;
@@ -216,14 +216,14 @@ namespace zalromex
         private FolderBrowserDialog folderBrowser;
         private OpenFileDialog openFile;
         private PictureBox picBox;
-        private TabControl tabControl2;
+        private TabControl tabsGeneral;
         private TabPage tabPreview;
         private TabPage tabLog;
         private Label lblImageInfo;
         private Button btnViewArchive;
         private RichTextBox txtLog;
         private Label lblProgress;
-        private Button button3;
+        private Button btnOpenWorkFolder;
         private Button btnRefresh;
         private CheckBox chkDebug;
         private ContextMenuStrip menu;
@@ -238,7 +238,7 @@ namespace zalromex
         private TextBox txtVersionName2;
         private TextBox txtVersionName1;
         private Label label10;
-        private ComboBox cmbTemplates;
+        private ComboBox cmbBuildCompany;
         private Label lblOriginalImageSize;
         private WebBrowser wb;
         private Label lblCheckedCount;
@@ -702,7 +702,7 @@ namespace zalromex
             // setBuildOptions uses the combo's SelectedIndex as the row number, so the combo's
             // order must match the file's order.
             populateCombo(cmbPublish, mCompanies.getColumn(2), mCompanies.getColumn(0), 0);
-            populateCombo(cmbTemplates, mCompanies.getColumn(2), mCompanies.getColumn(0), 0);
+            populateCombo(cmbBuildCompany, mCompanies.getColumn(2), mCompanies.getColumn(0), 0);
             
             loadItemFoldersTree();
 
@@ -741,14 +741,14 @@ namespace zalromex
         #region PACKAGE BUILD INFO ___________________
         
         /// <summary>
-        /// Reads the build settings from the company row chosen in cmbTemplates. Column 2 holds the
+        /// Reads the build settings from the company row chosen in cmbBuildCompany. Column 2 holds the
         /// package name, column 3 the key name and column 5 the build template folder.
         /// </summary>
         private void setBuildOptions() 
         {
             // SelectedIndex is -1 when nothing is selected. In that case only the flag is cleared
             // and the cached values are left as they were.
-            int i = cmbTemplates.SelectedIndex;
+            int i = cmbBuildCompany.SelectedIndex;
             if (i != -1){
                 
                 mCompany_PackageName = mCompanies.getPart(i,2);

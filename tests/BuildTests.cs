@@ -165,7 +165,7 @@ namespace zalromex.Tests
             Assert.True(File.Exists(Path.Combine(emulator, "android-emulator/data/app/Sky LWP Free.apk")));
 
             File.WriteAllText(Harness.At("work/not.apk"), "text");
-            Harness.Set(form, "m_InstallAkpPaths", new[] { Harness.At("work/not.apk"), "" });
+            Harness.Set(form, "m_InstallApkPaths", new[] { Harness.At("work/not.apk"), "" });
             List<string> shown = Install(form, "menuInstallFull_Click");
             Assert.Single(shown);
             Assert.StartsWith("Installation error: Error trying to install your application to an Android Virtual Device.", shown[0]);

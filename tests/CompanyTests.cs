@@ -46,7 +46,7 @@ namespace zalromex.Tests
             Assert.Equal("Get %APPNAME% now", File.ReadAllText(Harness.At(row[4].Replace('\\', '/'))));
             Assert.Contains("walls, ", Harness.Run("keytool", "-list -keystore " + Harness.At(row[3].Replace('\\', '/')) + " -storepass secret123"));
             Assert.Equal(new object[] { "Acme", "Zed Walls" }, Harness.Get<ListBox>(form, "lstCompanies").Items.Cast<object>());
-            Assert.Equal(new[] { "Acme", "Zed Walls" }, Harness.Get<ComboBox>(form, "cmbTemplates").Items.Cast<Item>().Select(i => i.Name));
+            Assert.Equal(new[] { "Acme", "Zed Walls" }, Harness.Get<ComboBox>(form, "cmbBuildCompany").Items.Cast<Item>().Select(i => i.Name));
             form.Close();
         }
 

@@ -24,7 +24,7 @@ namespace zalromex.Tests
             Harness.AddPicture("sky.jpg", 800, 600, Color.Black);
             frmAutoTool form = Harness.Start();
             Harness.Select(form, "sky.jpg");
-            Harness.Get<TabControl>(form, "tabControl2").SelectedIndex = 1;
+            Harness.Get<TabControl>(form, "tabsGeneral").SelectedIndex = 1;
             TreeView folders = Harness.Get<TreeView>(form, "treeItemFolders");
             Panel images = Harness.Get<Panel>(form, "panelFallingImages");
             Panel falling = Harness.Get<Panel>(form, "panelFalling");

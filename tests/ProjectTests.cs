@@ -154,7 +154,7 @@ namespace zalromex.Tests
             frmAutoTool form = SelectWithCrops("sky.jpg");
             Harness.Get<RichTextBox>(form, "txtTextItems").Text = "Pop, Bang";
             Harness.Get<TextBox>(form, "txtAppName").Text = "Big Sky";
-            Harness.Get<TabControl>(form, "tabControl2").SelectedIndex = 1;
+            Harness.Get<TabControl>(form, "tabsGeneral").SelectedIndex = 1;
             TreeView folders = Harness.Get<TreeView>(form, "treeItemFolders");
             folders.SelectedNode = folders.Nodes[1];
             Harness.Call(form, "picBoxItem_Click", Harness.Get<Panel>(form, "panelFallingImages").Controls[0], Harness.Mouse(MouseButtons.Left, 5, 5));

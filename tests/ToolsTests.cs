@@ -24,7 +24,7 @@ namespace zalromex.Tests
             Environment.SetEnvironmentVariable("PATH", recorder + ":" + path);
             try
             {
-                foreach (string button in new[] { "btnOpen_Root_Click", "btnOpen_Fonts_Click", "btnOpen_Working_Click", "btnOpen_Items_Click", "button3_Click", "btnViewArchive_Click" })
+                foreach (string button in new[] { "btnOpen_Root_Click", "btnOpen_Fonts_Click", "btnOpen_Working_Click", "btnOpen_Items_Click", "btnOpenWorkFolder_Click", "btnViewArchive_Click" })
                     Harness.Click(form, button);
                 for (int wait = 0; wait < 50 && (!File.Exists(log) || File.ReadAllLines(log).Length < 6); wait++) Thread.Sleep(100);
             }
