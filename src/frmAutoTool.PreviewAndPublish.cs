@@ -390,7 +390,6 @@ namespace zalromex {
 
         #endregion
 
-        #region AutoTool_15Flavors
         private void lblPadColor_Click(object sender, EventArgs e) {
             clrDialog.Color = lblPadColor.BackColor;
             DialogResult result = clrDialog.ShowDialog();
@@ -402,7 +401,6 @@ namespace zalromex {
                 }
             }
         }
-		#endregion;
 		
 		#region Publish Tool
         private bool isAppBuilt(string appName) {
@@ -732,8 +730,6 @@ namespace zalromex {
             return (FileInfo[])files.ToArray(typeof(FileInfo));
         }
 
-        #region Pop Tool 1.2
-
         private void txtPopTextFontSize_ValueChanged(object sender, EventArgs e) {
             drawImageSelection();
             drawFontPreview("action");
@@ -758,7 +754,6 @@ namespace zalromex {
                 drawFontPreview("streak");
             }
         }
-		#endregion
 		#endregion
 	}
 }

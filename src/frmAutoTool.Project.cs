@@ -496,7 +496,7 @@ namespace zalromex
                     if ((int)(img1.Width * WIDTH_HEIGHT_RATIO) >= PICBOX_SIZE || (int)(img1.Height * WIDTH_HEIGHT_RATIO) >= PICBOX_SIZE)
                     {
                         //scale down
-                        float resizeRatio = 70f / Math.Max(img1.Height, img1.Width);
+                        float resizeRatio = (float)PICBOX_SIZE / Math.Max(img1.Height, img1.Width);
                         img = new Bitmap(img1, (int)(img1.Width * resizeRatio), (int)(img1.Height * resizeRatio));
                     }
                     else if ((int)(img1.Width * WIDTH_HEIGHT_RATIO) > MIN_SCALED_ITEM_SIZE || (int)(img1.Height * WIDTH_HEIGHT_RATIO) > MIN_SCALED_ITEM_SIZE)
@@ -798,7 +798,7 @@ namespace zalromex
             }
             // All five keys must appear; a duplicate key also counts, so five lines with a
             // repeated key can pass while another is missing.
-            if (requiredCount != 5) { return false; }
+            if (requiredCount != NUM_OF_CONFIG_SETTINGS) { return false; }
             return true;
         }
 
