@@ -197,14 +197,14 @@ namespace zalromex
         private void prepImages(string[] settings, string packagePath, string settingsFullFilename)
         {
             string packageName = settings[0];
-            Image img = Image.FromFile(localPath(combine(this.mWorking_Dir.FullName, settings[1])));
-            Image img2;
-            Image img3;
-            Image img4;
-            Image img5;
-            Image img6;
-            Image img7;
-            Image img8;
+            Image image = Image.FromFile(localPath(combine(this.mWorking_Dir.FullName, settings[1])));
+            Image croppedHd;
+            Image croppedMd;
+            Image wallpaperHd;
+            Image wallpaperMd;
+            Image square;
+            Image preview;
+            Image iconHd;
 
             Rectangle cropHd = getCropArea(settings[2]);
             Rectangle cropMd = getCropArea(settings[3]);
@@ -212,30 +212,28 @@ namespace zalromex
 
             // Padding comes before cropping so the crop rectangles from the settings can reach
             // past the edges of a small source image.
-            img = padImage(img, getPadSize(img), padColor);
+            image = padImage(image, getPadSize(image), padColor);
 
-            img2 = cropImage(img, cropHd);
-            img3 = cropImage(img, cropMd);
+            croppedHd = cropImage(image, cropHd);
+            croppedMd = cropImage(image, cropMd);
 
-            img4 = resizeImage_Simple(img2, mRESOLUTION_HD);
-            img5 = resizeImage_Simple(img3, mRESOLUTION_MD);
+            wallpaperHd = resizeImage_Simple(croppedHd, mRESOLUTION_HD);
+            wallpaperMd = resizeImage_Simple(croppedMd, mRESOLUTION_MD);
 
             // An unlicensed build watermarks both wallpapers before the icon and 512 preview are
             // cut from the HD one, so those carry the watermark too.
             if (!licval.validate())
             {
-                img4 = applyWatermark(img4);
-                img5 = applyWatermark(img5);
+                wallpaperHd = applyWatermark(wallpaperHd);
+                wallpaperMd = applyWatermark(wallpaperMd);
             }
             
             // Takes an 854x854 square from the HD wallpaper starting 53 pixels in, as the source
             // for the 512 preview and both icons.
-            img6 = cropImage(img4, new Rectangle(53, 0, 854, 854));
-            img7 = resizeImage_Simple(img6, new Size(512, 512));
-            img8 = resizeImage_Simple(img6, new Size(72, 72));
-            var img9 = resizeImage_Simple(img6, new Size(48, 48));
-
-            var codecInfo = ImageCodecInfo.GetImageEncoders();
+            square = cropImage(wallpaperHd, new Rectangle(53, 0, 854, 854));
+            preview = resizeImage_Simple(square, new Size(512, 512));
+            iconHd = resizeImage_Simple(square, new Size(72, 72));
+            var iconMd = resizeImage_Simple(square, new Size(48, 48));
 
             EncoderParameters parameters = new EncoderParameters();
             parameters.Param[0] = new EncoderParameter(Encoder.ColorDepth, (byte)24);
@@ -243,13 +241,13 @@ namespace zalromex
             string directory = combine(packagePath, "images");
             Directory.CreateDirectory(directory);
 
-            img4.Save(localPath(combine(directory, "wallpaper_hdpi.jpg")), ImageFormat.Jpeg);
-            img5.Save(localPath(combine(directory, "wallpaper_mdpi.jpg")), ImageFormat.Jpeg);
+            wallpaperHd.Save(localPath(combine(directory, "wallpaper_hdpi.jpg")), ImageFormat.Jpeg);
+            wallpaperMd.Save(localPath(combine(directory, "wallpaper_mdpi.jpg")), ImageFormat.Jpeg);
             // The preview is written through the JPEG encoder with a 24-bit colour depth
             // parameter; the other saves use default encoder settings.
-            img7.Save(localPath(combine(packagePath, "512.jpg")), GetImageEncoder(ImageFormat.Jpeg), parameters);
-            img8.Save(localPath(combine(directory, "icon_hdpi.png")), ImageFormat.Png);
-            img9.Save(localPath(combine(directory, "icon_mdpi.png")), ImageFormat.Png);
+            preview.Save(localPath(combine(packagePath, "512.jpg")), GetImageEncoder(ImageFormat.Jpeg), parameters);
+            iconHd.Save(localPath(combine(directory, "icon_hdpi.png")), ImageFormat.Png);
+            iconMd.Save(localPath(combine(directory, "icon_mdpi.png")), ImageFormat.Png);
             
             // The source picture and its settings file are archived next to the generated images.
             File.Copy(combine(this.mWorking_Dir.FullName, settings[1]), combine(directory, settings[1]), overwrite: true);
