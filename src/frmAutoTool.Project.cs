@@ -489,24 +489,24 @@ namespace zalromex
                     //we are using in our live wallpapers (height:width == 0.583333) <- after ratio is simplified
                     float WIDTH_HEIGHT_RATIO = 0.5833333f;
                     // The source image is released once it is copied, so the file is not held.
-                    Image img1 = Image.FromFile(localPath(filename));
+                    Image original = Image.FromFile(localPath(filename));
                     Bitmap img;
                     //if the scaled image reaches the picture box size we scale it down to fit, otherwise,
                     //if it is above the minimum size scale it by the ratio
-                    if ((int)(img1.Width * WIDTH_HEIGHT_RATIO) >= PICBOX_SIZE || (int)(img1.Height * WIDTH_HEIGHT_RATIO) >= PICBOX_SIZE)
+                    if ((int)(original.Width * WIDTH_HEIGHT_RATIO) >= PICBOX_SIZE || (int)(original.Height * WIDTH_HEIGHT_RATIO) >= PICBOX_SIZE)
                     {
                         //scale down
-                        float resizeRatio = (float)PICBOX_SIZE / Math.Max(img1.Height, img1.Width);
-                        img = new Bitmap(img1, (int)(img1.Width * resizeRatio), (int)(img1.Height * resizeRatio));
+                        float resizeRatio = (float)PICBOX_SIZE / Math.Max(original.Height, original.Width);
+                        img = new Bitmap(original, (int)(original.Width * resizeRatio), (int)(original.Height * resizeRatio));
                     }
-                    else if ((int)(img1.Width * WIDTH_HEIGHT_RATIO) > MIN_SCALED_ITEM_SIZE || (int)(img1.Height * WIDTH_HEIGHT_RATIO) > MIN_SCALED_ITEM_SIZE)
+                    else if ((int)(original.Width * WIDTH_HEIGHT_RATIO) > MIN_SCALED_ITEM_SIZE || (int)(original.Height * WIDTH_HEIGHT_RATIO) > MIN_SCALED_ITEM_SIZE)
                     {
                         //scale down by the WIDTH_HEIGHT_RATIO
-                        img = new Bitmap(img1, (int)(img1.Width * WIDTH_HEIGHT_RATIO), (int)(img1.Height * WIDTH_HEIGHT_RATIO));
+                        img = new Bitmap(original, (int)(original.Width * WIDTH_HEIGHT_RATIO), (int)(original.Height * WIDTH_HEIGHT_RATIO));
                     }
                     else
-                    { img = new Bitmap(img1, img1.Width, img1.Height); }
-                    img1.Dispose();
+                    { img = new Bitmap(original, original.Width, original.Height); }
+                    original.Dispose();
                     return img;
                 }
                 catch

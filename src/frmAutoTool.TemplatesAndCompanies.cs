@@ -211,13 +211,13 @@ namespace zalromex
             return return_value;
         }
 
-        public static string sub(string text, string string1, string string2)
+        public static string sub(string text, string leftMarker, string rightMarker)
         {
-            // Takes the text between the last string1 and the last string2. For "C:\t\My.Tpl.xml"
-            // with "\" and "." this gives "My.Tpl". If string2 is missing or comes before string1,
-            // the whole text is returned unchanged.
-            int start = text.LastIndexOf(string1) + string1.Length;
-            int stop = text.LastIndexOf(string2);
+            // Takes the text between the last leftMarker and the last rightMarker. For
+            // "C:\t\My.Tpl.xml" with "\" and "." this gives "My.Tpl". If rightMarker is missing or
+            // comes before leftMarker, the whole text is returned unchanged.
+            int start = text.LastIndexOf(leftMarker) + leftMarker.Length;
+            int stop = text.LastIndexOf(rightMarker);
             if (stop != -1 && stop > start)
                 return text.Substring(start, stop - start);
             return text;

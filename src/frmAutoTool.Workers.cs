@@ -183,7 +183,7 @@ namespace zalromex
                     // The packaging steps add their own error lines to the report, and the
                     // completion handler looks for the "ERROR -> " marker to decide whether the
                     // build failed.
-                    buildReport = build2(appName, packageName, appPath, jFiles, buildReport);
+                    buildReport = buildWithReport(appName, packageName, appPath, jFiles, buildReport);
 
                     buildReport = log(buildReport, "==========");
                     buildReport = log(buildReport, "Completed: " + appName);
@@ -221,7 +221,7 @@ namespace zalromex
         /// it. The process object is reused for every step, and each step's standard error is
         /// appended to the report through logError; a step that fails ends the build there.
         /// </summary>
-        private string build2(string appName, string packageName, string packagePath, ArrayList jFiles, string buildReport)
+        private string buildWithReport(string appName, string packageName, string packagePath, ArrayList jFiles, string buildReport)
         {
             using (Process p = new Process())
             {
@@ -373,8 +373,8 @@ namespace zalromex
         }
 
         /// <summary>
-        /// Returns one line for every toolchain file that build2 needs and cannot find. An empty
-        /// string means every file is present.
+        /// Returns one line for every toolchain file that buildWithReport needs and cannot find. An
+        /// empty string means every file is present.
         /// </summary>
         private string validateAllBuildDependanciesExist()
         {
